@@ -1,0 +1,112 @@
+using System;
+using System.Collections.Generic;
+using ZaldaraCommon.Plugins.ZaldaraSkillTemplate.Skills;
+using CommonAI.Zone;
+using ZaldaraCommon.Plugins;
+using CommonAI.Zone.Formula;
+using CommonAI.Zone.Helper;
+
+namespace SyteVio.CustomSkill
+{
+    /// <summary>
+    /// Skill 21020 deals physical damage and adds threat equal to three times physical attack plus
+    /// the top threat value already on the target.
+    /// </summary>
+    class Skill_21020 :UnitSkill
+    {
+        public GameSkill bufSkill = null;
+
+        //基础伤害
+        private Int32[] SkillDamage = { 10, 20, 30, 40, 50, 60, 70, 80, 90, 100 };
+
+        //技能伤害系数
+        private float[] Coefficient = { 0.5f, 0.53f, 0.56f, 0.59f, 0.62f, 0.65f, 0.68f, 0.71f, 0.74f, 0.77f, 0.8f, 0.83f, 0.86f, 0.89f, 0.92f, 0.95f, 0.98f, 1.01f, 1.04f, 1.07f, 1.1f, 1.13f, 1.16f, 1.19f, 1.22f, 1.25f, 1.28f, 1.31f, 1.34f, 1.37f, 1.4f, 1.43f, 1.46f, 1.49f, 1.52f, 1.55f, 1.58f, 1.61f, 1.64f, 1.67f }; //用到的技能伤害系数的数量
+
+        int[] defper = { 100, 150, 200, 250, 300 };
+
+        protected override void OnInit(GameSkill info, ZaldaraVirtual unit, ref SkillTemplate template)
+        {
+            
+            if (unit != null && unit.mProp != null)
+            {
+            }
+            if (template != null)
+            {
+                ZaldaraSkillProperties skillProp = template.Properties as ZaldaraSkillProperties;
+                if (info != null)
+                {
+
+                }
+                if (skillProp != null)
+                {
+                    skillProp.SkillOverAngerRecover = 0;
+                }
+                
+            }
+            // Reads unit.mProp without a null check, so a null unit throws here.
+            if (unit.mProp.ServerData.Skills.UnitPassive != null)
+            {
+                foreach (var p in unit.mProp.ServerData.Skills.UnitPassive)
+                {
+                    if (p.SkillID == 99999)
+                    {
+                        this.bufSkill = p;
+                        break;
+
+                    }
+                }
+            }
+
+           
+            
+        }
+
+        public override int SkillID
+        {
+            get
+            {
+                return _SkillID;
+            }
+        }
+
+        ///<summary>
+        ///判断命中后做的伤害是何种伤害(物理/法术)
+        protected override int OnHitProcess(ZaldaraVirtual attacker, ZaldaraVirtual hitter, AttackSource source, GameSkill gs, ref BattleExtraParams battleExtraParms)
+        {
+            int baseAtk = 1;
+            baseAtk = attacker.MirrorProp.getPropValue(ExtraPropList.ExtraPropType.PropType_Atk_Phy); //获取自身物攻属性
+            int damage = baseAtk * 3;
+            battleExtraParms.MagicAtk = 0;
+            battleExtraParms.PhyAtk = baseAtk;
+            // SkillLevel must be from 1 to 40 or the lookup throws.
+            battleExtraParms.DamageCoefficient = Coefficient[gs.SkillLevel - 1] * 1.6f;
+
+            HateSystem hs = hitter.GetHateSystem();
+
+            int num = 0;
+            int maxVal = 0;
+            List<HateSystem.HateInfo> lhi = new List<HateSystem.HateInfo>();
+            hs.GetHateList(lhi);
+            // Only the first entry of the hate list is read, then the loop breaks; an empty list
+            // leaves maxVal at 0.
+            foreach (HateSystem.HateInfo hi in lhi)
+            {
+                if (num == 0) //仇恨值第一的玩家的仇恨值
+                {
+                    maxVal = hi.HateValue;
+                }
+                break;
+            }
+            // With 500 physical attack and a top threat of 2000, the threat added is 1500 + 2000 =
+            // 3500.
+            damage = damage + maxVal;
+            hitter.GetHateSystem().OnHitted(attacker.mUnit, source, damage);
+
+            return 0;
+        }
+        
+
+        
+        public static int _SkillID = 21020;
+    }
+}

@@ -1,0 +1,71 @@
+using CommonAI.Zone;
+using CommonAI.Zone.Formula;
+
+
+using ZaldaraCommon.Plugins;
+using ZaldaraCommon.Plugins.ZaldaraSkillTemplate.Skills;
+
+namespace SyteVio.CustomSkill {
+    /// <summary>
+    /// Skill 21061 has the same table and element settings as 21060, with a further 1.5 multiplier
+    /// on the coefficient.
+    /// </summary>
+    class Skill_21061 : UnitSkill {		// 격음(봉황, 전기)
+        public GameSkill bufSkill;      // Passive Info
+
+        private int[] SkillDamage = new int[] { 10, 20, 30, 40, 50, 60, 70, 80, 90, 100 };
+
+        private float[] Coefficient = new float[] { 0.670f, 0.680f, 0.690f, 0.700f, 0.710f, 0.720f, 0.730f, 0.740f, 0.750f, 0.760f,
+                                                    0.770f, 0.780f, 0.790f, 0.800f, 0.810f, 0.820f, 0.830f, 0.840f, 0.850f, 0.860f,
+                                                    0.870f, 0.880f, 0.890f, 0.900f, 0.910f, 0.920f, 0.930f, 0.940f, 0.950f, 0.960f,
+                                                    0.970f, 0.980f, 0.990f, 1.000f, 1.010f, 1.020f, 1.030f, 1.040f, 1.050f, 1.060f };
+
+        // 스킬 초기화 - 처음 스킬을 구동할 때 한번만 실행됩니다.
+        protected override void OnInit(GameSkill info, ZaldaraVirtual unit, ref SkillTemplate template) {
+            if (template != null) {
+                ZaldaraSkillProperties tsp = template.Properties as ZaldaraSkillProperties;
+
+                if (tsp != null) {
+                    // Disables anger over-recovery on the shared skill template.
+                    tsp.SkillOverAngerRecover = 0;
+                }
+            }
+
+            // Only the first passive with ID 99999 is stored; bufSkill stays null when the list is
+            // null or has no match.
+            if (unit.mProp.ServerData.Skills.UnitPassive != null) {
+                foreach (GameSkill gs in unit.mProp.ServerData.Skills.UnitPassive) {
+                    if (gs.SkillID == 99999)
+                    {
+                        bufSkill = gs;
+                        break;
+                    }
+                }
+            }
+        }
+
+        public override int SkillID { get { return Skill_21061._SkillID; } }
+
+        protected override int OnHitProcess(ZaldaraVirtual attacker, ZaldaraVirtual hitter, AttackSource source, GameSkill gs, ref ZaldaraCommon.Plugins.BattleExtraParams battleExtraParms) {
+            ZaldaraAttackProperties tap = source.Attack.Properties as ZaldaraAttackProperties;
+
+            battleExtraParms.MagicAtk = 0;
+            battleExtraParms.PhyAtk = attacker.MirrorProp.getPropValue(ZaldaraCommon.Plugins.ExtraPropList.ExtraPropType.INPROP_HIT);
+
+            // Level must be 1 to 40. Example: level 1 gives 0.670 * 0.8 * 2.0 * 1.5 = 1.608, which
+            // is 1.5 times 21060.
+            battleExtraParms.DamageCoefficient = Coefficient[(gs.SkillLevel - 1)] * 0.8f * 2.0f * 1.5f;
+
+            tap.AttackSkillAttributes.elementType = ZaldaraAttackSkillAttributes.ElementType.EARTH;
+
+            // This is the attacker's earth attack stat, not a target value; ElementDamagePer of
+            // -650 is then applied to it.
+            int targetRes = attacker.MirrorProp.getPropValue(ZaldaraCommon.Plugins.ExtraPropList.ExtraPropType.INPROP_EARTH_ATK);
+            battleExtraParms.ElementDamage = targetRes;
+            battleExtraParms.ElementDamagePer = -650;
+            return (int)ZaldaraCommon.Plugins.ZaldaraBattle.HITRESULT.NORMAL;
+        }
+
+        public static int _SkillID = 21061;
+    }
+}

@@ -1,0 +1,115 @@
+using CommonAI.Zone;
+using CommonAI.Zone.Formula;
+using CommonAI.Zone.Instance;
+using CommonAI.Zone.Item;
+using CommonAI.Zone.Space;
+using TianyuCommon.Plugins;
+using TianyuCommon.Plugins.ExtraPropList;
+using TianyuCommon.Plugins.TianyuSkillTemplate;
+using TianyuCommon.Plugins.TianyuSkillTemplate.Effectors;
+using TianyuCommon.Plugins.TianyuSkillTemplate.Skills;
+using TianyuCommon.Plugins.TianyuSkillTemplate.Spells;
+using TianyuCommon.Plugins.TianyuSkillTemplate.Spells.Searcher;
+using TianyuCommon.Plugins.TianyuSkillTemplate.Triggers;
+
+namespace SyteVio.CustomSkill
+{
+    /// <summary>
+    /// Passive skill whose hit handler sets the level coefficient and skill attack, a kill heal
+    /// based on the attacker's current HP, and reacts to buffs on either unit.
+    /// </summary>
+    class Skill_22032: UnitSkill
+    {
+        public GameSkill bufSkill;
+        private int[] SkillDamage = new int[] { 10, 20, 30, 40, 50 };
+        /// <summary>
+        /// Five entries, so the skill level must be 1 to 5; level 6 or 0 throws an index error.
+        /// </summary>
+        private float[] Coefficient = new float[] { 0.70f, 0.93f, 1.08f, 1.23f, 1.33f };
+        public static int _SkillID = 22032;
+        public Skill_22032() : base()
+        {
+
+        }
+
+        protected override void OnInit(GameSkill info, TianyuVirtual unit, ref SkillTemplate template)
+        {
+            if (unit != null)
+            {
+                var unitProp = unit.mProp
+                    ;
+            }
+            if (template != null)
+            {
+                var attr = (template.Properties as TianyuSkillProperties);
+                if (info != null)
+                {
+                }
+
+                if (attr != null)
+                {
+                    attr.SkillOverAngerRecover = 0;
+                }
+            }
+            // This line reads unit.mProp without a null check, so the earlier null guard on unit
+            // does not protect it.
+            if (unit.mProp.ServerData.Skills.UnitPassive != null)
+            {
+                foreach (var skill in unit.mProp.ServerData.Skills.UnitPassive)
+                {
+                    // Only the first passive with ID 99999 is kept; later duplicates are ignored
+                    // and bufSkill stays null if there is none.
+                    if (skill.SkillID == 99999)
+                    {
+                        this.bufSkill = skill;
+                        break;
+                    }
+                }
+            }
+            return;
+        }
+        public override int SkillID
+        {
+            get
+            {
+                return _SkillID;
+            }
+        }
+
+        protected override int OnHitProcess(TianyuVirtual attacker, TianyuVirtual hitter, AttackSource source, GameSkill gs, ref BattleExtraParams battleExtraParms)
+        {
+            int damage = 1;
+            damage = attacker.MirrorProp.getPropValue(ExtraPropType.EPT_MyWisdom);
+            TianyuAttackProperties attackprop = (source.Attack.Properties as TianyuAttackProperties);
+            // Skill levels start at 1, so level minus one gives the array index.
+            battleExtraParms.DamageCoefficient = Coefficient[gs.SkillLevel - 1];
+            // Skill attack is the flat level bonus plus the attacker's wisdom; for example level 3
+            // with 200 wisdom gives 30 + 200 = 230.
+            attackprop.AttackSkillAttributes.SkillAtk = SkillDamage[gs.SkillLevel - 1] + damage;
+            //恢复
+            int nn = attacker.mUnit.CurrentHP;
+            // Kill heal is 6% of the attacker's HP at hit time, truncated; 1000 HP gives 60.
+            battleExtraParms.KillRecoverHP = (int)(0.06f * nn);
+            //数据共享
+            InstanceUnit.BuffState lifeshareState = (attacker.mUnit.GetBuffByID(51004) as InstanceUnit.BuffState);
+            if (lifeshareState != null)
+            {
+                int n = attacker.mUnit.CurrentHP;
+                // This overwrites the 6% value rather than adding to it, so with buff 51004 the
+                // heal is 12%, for example 120 from 1000 HP.
+                battleExtraParms.KillRecoverHP = (int)(0.12f * n);
+            }
+            //约定
+            InstanceUnit.BuffState agreementState = (hitter.mUnit.GetBuffByID(52012) as InstanceUnit.BuffState);
+            if (agreementState != null)
+            {
+                // With buff 52012 on the target, its HP is set straight to zero, and then the
+                // attacker gets buff 81006.
+                hitter.mUnit.CurrentHP = 0;
+                attacker.mUnit.addBuff(81006, attacker.mUnit, false);
+            }
+            return 0;
+        }
+    }
+
+}

@@ -1,0 +1,118 @@
+using CommonAI.Zone;
+using CommonAI.Zone.Formula;
+using CommonAI.Zone.Instance;
+using CommonAI.Zone.Item;
+using CommonAI.Zone.Space;
+using TianyuCommon.Plugins;
+using TianyuCommon.Plugins.ExtraPropList;
+using TianyuCommon.Plugins.TianyuSkillTemplate;
+using TianyuCommon.Plugins.TianyuSkillTemplate.Effectors;
+using TianyuCommon.Plugins.TianyuSkillTemplate.Skills;
+using TianyuCommon.Plugins.TianyuSkillTemplate.Spells;
+using TianyuCommon.Plugins.TianyuSkillTemplate.Spells.Searcher;
+using TianyuCommon.Plugins.TianyuSkillTemplate.Triggers;
+
+namespace SyteVio.CustomSkill
+{
+    /// <summary>
+    /// Ice passive: the hit uses wisdom as physical attack, adds ice element damage, and uses a
+    /// higher coefficient when the hit comes from spell 220701.
+    /// </summary>
+    class Skill_22070: UnitSkill
+    {
+        public GameSkill bufSkill;
+        /// <summary>
+        /// SkillDamage is never read by this class.
+        /// </summary>
+        private int[] SkillDamage = new int[] { 10, 20, 30, 40, 50, 60, 70, 80, 90, 100 };
+        /// <summary>
+        /// Forty levels: 0.30 plus 0.015 per level, so the level must be 1 to 40.
+        /// </summary>
+        private float[] Coefficient = new float[] { 0.30f, 0.315f, 0.33f, 0.345f, 0.36f, 0.375f, 0.39f, 0.405f, 0.42f, 0.435f, 0.45f, 0.465f, 0.48f, 0.495f, 0.51f, 0.525f, 0.54f, 0.555f, 0.57f, 0.585f, 0.6f, 0.615f, 0.63f, 0.645f, 0.66f, 0.675f, 0.69f, 0.705f, 0.72f, 0.735f, 0.75f, 0.765f, 0.78f, 0.795f, 0.81f, 0.825f, 0.84f, 0.855f, 0.87f, 0.885f };
+        private float[] CoefficientT = new float[] { 0.50f, 0.51f, 0.52f, 0.53f, 0.54f, 0.55f, 0.56f, 0.57f, 0.58f, 0.59f, 0.60f, 0.61f, 0.62f, 0.63f, 0.64f, 0.65f, 0.66f, 0.67f, 0.68f, 0.69f, 0.70f, 0.71f, 0.72f, 0.73f, 0.74f, 0.75f, 0.76f, 0.77f, 0.78f, 0.79f, 0.80f, 0.81f, 0.82f, 0.83f, 0.84f, 0.85f, 0.86f, 0.87f, 0.88f, 0.89f };
+        public static int _SkillID = 22070;
+        public Skill_22070() : base()
+        {
+
+        }
+
+        protected override void OnInit(GameSkill info, TianyuVirtual unit, ref SkillTemplate template)
+        {
+            if (unit != null)
+            {
+                var unitProp = unit.mProp
+                    ;
+            }
+            if (template != null)
+            {
+                var attr = (template.Properties as TianyuSkillProperties);
+                if (info != null)
+                {
+                }
+
+                if (attr != null)
+                {
+                    attr.SkillOverAngerRecover = 0;
+                }
+            }
+            if (unit.mProp.ServerData.Skills.UnitPassive != null)
+            {
+                foreach (var skill in unit.mProp.ServerData.Skills.UnitPassive)
+                {
+                    if (skill.SkillID == 99999)
+                    {
+                        this.bufSkill = skill;
+                        break;
+                    }
+                }
+            }
+            return;
+        }
+        public override int SkillID
+        {
+            get
+            {
+                return _SkillID;
+            }
+        }
+
+        protected override int OnHitProcess(TianyuVirtual attacker, TianyuVirtual hitter, AttackSource source, GameSkill gs, ref BattleExtraParams battleExtraParms)
+        {
+            int damage = 1;
+            damage = attacker.MirrorProp.getPropValue(ExtraPropType.EPT_MyWisdom);
+
+            // Magic attack is cleared, so the only attack source is wisdom, which goes in as
+            // physical attack.
+            battleExtraParms.MagicAtk = 0;
+            battleExtraParms.PhyAtk = damage;
+
+            // The 1.6 multiplier is applied to every coefficient; level 1 gives 0.30 × 1.6 = 0.48.
+            battleExtraParms.DamageCoefficient = Coefficient[gs.SkillLevel - 1] * 1.6f;
+
+            TianyuAttackProperties attackDongProp = (source.Attack.Properties as TianyuAttackProperties);
+            attackDongProp.AttackSkillAttributes.elementType = TianyuAttackSkillAttributes.ElementType.ET_Ice;
+            int magicMDmg = attacker.MirrorProp.getPropValue(ExtraPropType.EPT_MagicMDmg);
+            // Element damage comes from the attacker's EPT_MagicMDmg value, and the element
+            // percent is fixed at -800.
+            battleExtraParms.ElementDamage = magicMDmg;
+            battleExtraParms.ElementDamagePer = -800;
+
+            if (source.FromSpell != null)
+            {
+                SpellTemplate spe = source.FromSpell;
+                if (spe.TemplateID == 220701)
+                {
+                    if (gs != null)
+                    {
+                        // For spell 220701 this replaces the base coefficient; level 1 gives 0.50
+                        // × 1.6 = 0.80.
+                        battleExtraParms.DamageCoefficient = CoefficientT[gs.SkillLevel - 1] * 1.6f;
+                    }
+                }
+            }
+
+            return 0;
+        }
+    }
+
+}

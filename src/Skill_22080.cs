@@ -1,0 +1,89 @@
+using CommonAI.Zone;
+using CommonAI.Zone.Formula;
+using CommonAI.Zone.Instance;
+using CommonAI.Zone.Item;
+using CommonAI.Zone.Space;
+using TianyuCommon.Plugins;
+using TianyuCommon.Plugins.ExtraPropList;
+using TianyuCommon.Plugins.TianyuSkillTemplate;
+using TianyuCommon.Plugins.TianyuSkillTemplate.Effectors;
+using TianyuCommon.Plugins.TianyuSkillTemplate.Skills;
+using TianyuCommon.Plugins.TianyuSkillTemplate.Spells;
+using TianyuCommon.Plugins.TianyuSkillTemplate.Spells.Searcher;
+using TianyuCommon.Plugins.TianyuSkillTemplate.Triggers;
+
+namespace SyteVio.CustomSkill
+{
+    /// <summary>
+    /// Passive whose hit uses wisdom as physical attack and always puts buff 81021 on the target.
+    /// </summary>
+    class Skill_22080: UnitSkill
+    {
+        public GameSkill bufSkill;
+        private int[] SkillDamage = new int[] { 10, 20, 30, 40, 50, 60, 70, 80, 90, 100 };
+        /// <summary>
+        /// Forty levels: 0.12 plus 0.01 per level, so level 10 gives 0.21 × 1.6 = 0.336.
+        /// </summary>
+        private float[] Coefficient = new float[] { 0.12f, 0.13f, 0.14f, 0.15f, 0.16f, 0.17f, 0.18f, 0.19f, 0.20f, 0.21f, 0.22f, 0.23f, 0.24f, 0.25f, 0.26f, 0.27f, 0.28f, 0.29f, 0.30f, 0.31f, 0.32f, 0.33f, 0.34f, 0.35f, 0.36f, 0.37f, 0.38f, 0.39f, 0.40f, 0.41f, 0.42f, 0.43f, 0.44f, 0.45f, 0.46f, 0.47f, 0.48f, 0.49f, 0.50f, 0.51f };
+        public static int _SkillID = 22080;
+        public Skill_22080() : base()
+        {
+
+        }
+
+        protected override void OnInit(GameSkill info, TianyuVirtual unit, ref SkillTemplate template)
+        {
+            if (unit != null)
+            {
+                var unitProp = unit.mProp
+                    ;
+            }
+            if (template != null)
+            {
+                var attr = (template.Properties as TianyuSkillProperties);
+                if (info != null)
+                {
+                }
+
+                if (attr != null)
+                {
+                    attr.SkillOverAngerRecover = 0;
+                }
+            }
+            if (unit.mProp.ServerData.Skills.UnitPassive != null)
+            {
+                foreach (var skill in unit.mProp.ServerData.Skills.UnitPassive)
+                {
+                    if (skill.SkillID == 99999)
+                    {
+                        this.bufSkill = skill;
+                        break;
+                    }
+                }
+            }
+            return;
+        }
+        public override int SkillID
+        {
+            get
+            {
+                return _SkillID;
+            }
+        }
+
+        protected override int OnHitProcess(TianyuVirtual attacker, TianyuVirtual hitter, AttackSource source, GameSkill gs, ref BattleExtraParams battleExtraParms)
+        {
+            // Magic attack is zeroed so that wisdom, as physical attack, is the only attack input.
+            battleExtraParms.MagicAtk = 0;
+            battleExtraParms.PhyAtk = attacker.MirrorProp.getPropValue(ExtraPropType.EPT_MyWisdom);
+
+            battleExtraParms.DamageCoefficient = Coefficient[gs.SkillLevel - 1] * 1.6f;
+
+            // This buff is added on every hit, with no chance roll or condition.
+            hitter.mUnit.addBuff(81021, attacker.mUnit, false);
+
+            return 0;
+        }
+    }
+
+}

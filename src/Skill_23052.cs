@@ -1,0 +1,116 @@
+using CommonAI.Zone;
+using CommonAI.Zone.Formula;
+using ZaldaraCommon.Plugins;
+using static ZaldaraCommon.Plugins.ExtraPropList;
+using ZaldaraCommon.Plugins.ZaldaraBuffTemplate.BuffAttribute;
+
+
+namespace SyteVio.CustomSkill
+{
+    /// <summary>
+    /// Skill plugin for id 23052; three spell templates each set their own magic damage
+    /// coefficient.
+    /// </summary>
+    class Skill_23052 : ZaldaraSkillTemplate.Skills.UnitSkill
+    {
+        public GameSkill bufSkill;
+        
+        int[] SkillDamage = new int[]  {10,20,30,40,50,60,70,80,90,100};
+        /// <summary>
+        /// Level table used only by spell 230522: 0.10 at level 1, rising 0.006 per level.
+        /// </summary>
+        float[] Coefficient = new float[] { 0.10f, 0.106f, 0.112f, 0.118f, 0.124f, 0.13f, 0.136f, 0.142f, 0.148f, 0.154f, 0.16f, 0.166f, 0.172f, 0.178f, 0.184f, 0.19f, 0.196f, 0.202f, 0.208f, 0.214f, 0.22f, 0.226f, 0.232f, 0.238f, 0.244f, 0.25f, 0.256f, 0.262f, 0.268f, 0.274f, 0.28f, 0.286f, 0.292f, 0.298f, 0.304f, 0.31f, 0.316f, 0.322f, 0.328f, 0.334f };
+        public static int _SkillID = 23052;
+
+        protected override void OnInit(GameSkill info, ZaldaraVirtual unit, ref SkillTemplate template)
+        {
+            if (unit != null)
+            {
+                var mProp = unit.mProp;
+                if (mProp != null)
+                {
+                }
+            }
+
+            if (template != null)
+            {
+                var props = template.Properties as ZaldaraSkillProperties;
+                if (info != null)
+                {
+                }
+
+                if (props != null)
+                {
+                    props.SkillOverAngerRecover = 0;
+                }
+            }
+
+            if (unit.mProp.ServerData.Skills.UnitPassive != null)
+            {
+                foreach (var iterator in unit.mProp.ServerData.Skills.UnitPassive)
+                {
+                    if (iterator.SkillID == 99999)
+                    {
+                        bufSkill = iterator;
+                        break;
+                    }
+                }
+            }
+        }
+
+
+        public override int SkillID
+        {
+            get { return _SkillID; }
+        }
+
+        protected override int OnHitProcess(ZaldaraVirtual attacker, ZaldaraVirtual hitter, AttackSource source,
+            GameSkill gs, ref BattleExtraParams battleExtraParms)
+        {
+            var atk = 1;
+            atk = attacker.MirrorProp.getPropValue(ExtraPropType.Atk);
+
+            battleExtraParms.MagicAtk = atk;
+            battleExtraParms.PhyAtk = 0;
+
+            var spell = source.FromSpell;
+            if (spell != null)
+            {
+                // Spell 230521 always uses 0.16 whatever the level.
+                if (spell.TemplateID == 230521)
+                {
+                    if (gs != null)
+                    {
+                        battleExtraParms.DamageCoefficient = 1.60f * 0.1f;
+                    }
+                }
+
+                if (spell.TemplateID == 230522)
+                {
+                    if (gs != null)
+                    {
+                        // For example level 20 gives 0.214 * 1.6 = 0.3424.
+                        battleExtraParms.DamageCoefficient = Coefficient[gs.SkillLevel - 1]*1.6f;
+                    }
+                }
+                if (spell.TemplateID == 230523)
+                {
+                    if (gs != null)
+                    {
+                        // Spell 230523 uses a flat 0.8, far above the other two spells.
+                        battleExtraParms.DamageCoefficient = 0.8f;
+                    }
+                }
+            }
+
+            // Buff 81021 is applied on every hit, including spells not listed above, which keep
+            // the default coefficient.
+            hitter.mUnit.addBuff(81021, attacker.mUnit);
+
+            
+            
+            return 0;
+        }
+
+    }
+}

@@ -1,0 +1,76 @@
+using CommonAI.Zone;
+using CommonAI.Zone.Formula;
+using ZaldaraCommon.Plugins;
+using ZaldaraCommon.Plugins.ExtraPropList;
+using ZaldaraCommon.Plugins.ZaldaraMsg;
+using ZaldaraCommon.Plugins.ZaldaraSkillTemplate.Skills;
+
+namespace SyteVio.CustomSkill
+{
+    /// <summary>
+    /// Skill 340313: physical hits from the attacker's extraAcPro value at coefficient 1.4, always
+    /// returning Attack_ok.
+    /// </summary>
+    class Skill_340313 : UnitSkill
+    {
+        public GameSkill bufSkill;
+
+        #region UnitSkill overrides
+
+        protected override void OnInit(GameSkill info, ZaldaraVirtual unit, ref SkillTemplate template)
+        {
+            if (unit != null)
+            {
+                ZaldaraUnitProperties prop = unit.mProp;
+                if (prop != null)
+                {
+                }
+            }
+
+            if (template != null)
+            {
+                ZaldaraSkillProperties prop = template.Properties as ZaldaraSkillProperties;
+                if (info != null)
+                {
+                }
+
+                // Properties of any other type come back null from the cast and are not changed.
+                if (prop != null)
+                {
+                    prop.SkillOverAngerRecover = 0;
+                }
+            }
+            if (unit.mProp.ServerData.Skills.UnitPassive != null)
+            {
+                // Keeps the first passive with SkillID 99999 and breaks. Duplicates are skipped,
+                // and bufSkill stays null if absent.
+                foreach (GameSkill item in unit.mProp.ServerData.Skills.UnitPassive)
+                {
+                    if (item.SkillID == 99999)
+                    {
+                        bufSkill = item;
+                        break;
+                    }
+                }
+            }
+        }
+
+        public override int SkillID => _SkillID;
+
+        protected override int OnHitProcess(ZaldaraVirtual attacker, ZaldaraVirtual hitter, AttackSource source, GameSkill gs, ref BattleExtraParams battleExtraParms)
+        {
+            int atk = attacker.MirrorProp.getPropValue(ExtraPropType.extraAcPro);
+            // MagicAtk is zeroed so atk counts as physical only.
+            battleExtraParms.MagicAtk = 0;
+            battleExtraParms.PhyAtk = atk;
+            battleExtraParms.DamageCoefficient = 1.4f;
+
+            return (int)Error_code.Attack_ok;
+        }
+
+
+        #endregion
+
+        public static int _SkillID = 340313;
+    }
+}

@@ -1,0 +1,77 @@
+using ZaldaraCommon.Plugins;
+using ZaldaraCommon.Plugins.ExtraPropList;
+using ZaldaraCommon.Plugins.ZaldaraSkillTemplate;
+using ZaldaraCommon.Plugins.ZaldaraSkillTemplate.Skills;
+using CommonAI.Zone;
+using CommonAI.Zone.Formula;
+using SyteVio.DllInit;
+
+
+namespace SyteVio.CustomSkill
+{
+    /// <summary>
+    /// Skill 340404: set up like the other skills, but its hit handler changes nothing.
+    /// </summary>
+    class Skill_340404 : UnitSkill
+    {
+        public GameSkill bufSkill;
+        public Skill_340404() { }
+        #region 技能初始化
+        protected  override void   OnInit(GameSkill info,  ZaldaraVirtual unit, ref SkillTemplate template)
+        {
+            if (unit != null)
+            {
+                ZaldaraUnitProperties mProp = unit.mProp;
+                if (mProp != null)
+                {
+                }
+            }
+            if (template != null)
+            {
+               // The as-cast yields null for any other property type, and the flag is then left as
+               // it was.
+               ZaldaraSkillProperties mProp = template.Properties as ZaldaraSkillProperties;
+               if (info != null)
+               {
+               }
+                if (mProp != null)
+                {
+                    mProp.SkillOverAngerRecover = 0;
+                }
+            }
+            //扫描单位被动技能，查找增益系列的技能
+            if (unit.mProp.ServerData.Skills.UnitPassive != null)
+            {
+                foreach (GameSkill gs in unit.mProp.ServerData.Skills.UnitPassive)
+                {
+                    // Only the first passive with SkillID 99999 is kept; the break stops later
+                    // matches replacing it.
+                    if (gs.SkillID == 99999)
+                    {
+                        bufSkill = gs;
+                        break;
+                    }
+                }
+            }
+        }
+        #endregion
+        #region 技能ID
+        /// <summary>
+        /// Public and not readonly, and SkillID reads it on every call, so assigning it changes the
+        /// ID for every instance.
+        /// </summary>
+        public static int _SkillID = 340404;
+        public override int SkillID  {
+            get 
+            {
+                return _SkillID;
+            }
+        }
+        protected override int OnHitProcess(ZaldaraVirtual attacker, ZaldaraVirtual hitter, AttackSource source, GameSkill gs, ref BattleExtraParams battleExtraParms)
+        {
+            // battleExtraParms is left exactly as it was passed in.
+            return 0;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,62 @@
+namespace SyteVio.CustomSkill
+{
+    using CommonAI.Zone;
+    using CommonAI.Zone.Common;
+    using CommonAI.Zone.Formula;
+    using ZaldaraCommon.Plugins;
+    using ZaldaraCommon.Plugins.ZaldaraSkillTemplate;
+    using ZaldaraCommon.Plugins.ZaldaraSkillTemplate.Skills;
+
+    /// <summary>
+    /// Hit skill whose multiplier is 0, so the hit carries PhyAtk from MagicAtk but deals no scaled
+    /// damage.
+    /// </summary>
+    internal class Skill_350894 : UnitSkill
+    {
+        public GameSkill bufSkill;
+
+        /// <summary>
+        /// Zeroes anger recovery when the template carries ZaldaraSkillProperties, then stores the
+        /// first passive with ID 99999.
+        /// </summary>
+        protected override void OnInit(GameSkill info, ZaldaraVirtual unit, ref SkillTemplate template)
+        {
+            if (template != null)
+            {
+                ZaldaraSkillProperties properties = template.Properties as ZaldaraSkillProperties;
+                if (properties != null)
+                {
+                    properties.SkillOverAngerRecover = 0;
+                }
+            }
+            if (unit.mProp.ServerData.Skills.UnitPassive != null)
+            {
+                foreach (GameSkill skill in unit.mProp.ServerData.Skills.UnitPassive)
+                {
+                    if (skill.SkillID == 99999)
+                    {
+                        this.bufSkill = skill;
+                        break;
+                    }
+                }
+            }
+        }
+
+        protected override int OnHitProcess(ZaldaraVirtual attacker, ZaldaraVirtual hitter, AttackSource source, GameSkill gs, ref BattleExtraParams battleExtraParms)
+        {
+            // MagicAtk is moved into PhyAtk and MagicAtk is cleared, so the hit counts as
+            // physical.
+            int num = attacker.MirrorProp.getPropValue(ExtraPropList.ExtraPropType.MagicAtk);
+            battleExtraParms.MagicAtk = 0;
+            battleExtraParms.PhyAtk = num;
+            // A coefficient of 0 scales damage to zero.
+            battleExtraParms.DamageCoefficient = 0f;
+            return 0;
+        }
+
+        public override int SkillID =>_SkillID;
+
+
+    public static int _SkillID = 350894;
+    }
+}

@@ -1,0 +1,92 @@
+using CommonAI.Zone;
+using CommonAI.Zone.Formula;
+using ZaldaraCommon.Plugins;
+using ZaldaraCommon.Plugins.ZaldaraSkillTemplate.Skills;
+using ZaldaraCommon.Resource.DataHelper;
+using ZaldaraCommon.Tools;
+
+/// <summary>
+/// 技能ID:3702022
+/// 攻击技能
+/// </summary>
+
+namespace SyteVio.CustomSkill
+{
+	/// <summary>
+	/// Physical attack skill at 0.25 times AttrATK that also puts buff 63008 on the target on every
+	/// hit.
+	/// </summary>
+	class Skill_3702022 : UnitSkill
+	{
+	    //技能解锁Buff
+		public GameSkill bufSkill;
+		
+	    protected override void OnInit(GameSkill info, ZaldaraVirtual unit, ref SkillTemplate template)
+	    {
+	        SkillTemplate config = template;
+            if (unit != null)
+            {
+                ZaldaraUnitProperties attr = unit.mProp;
+                if (attr != null)
+                {
+                }
+            }
+
+            if (config != null)
+            {
+                // Only ZaldaraSkillProperties get their rage recovery set to zero. Any other
+                // property type keeps its own value.
+                if (config.Properties is ZaldaraSkillProperties nmProp)
+                {
+                    if (info != null)
+                    {
+                    }
+
+                    if (nmProp != null)
+                    {
+                        nmProp.SkillOverAngerRecover = 0;
+                    }
+                }
+            }
+
+            //检查技能解锁Buff
+            if (unit.mProp.ServerData.Skills.UnitPassive != null)
+            {
+                foreach (GameSkill listA in unit.mProp.ServerData.Skills.UnitPassive)
+                {
+                    // The first passive with this ID wins. bufSkill stays null if no passive
+                    // matches.
+                    if (listA.SkillID == 99999)
+                    {
+                        bufSkill = listA;
+                        break;
+                    }
+                }
+            }
+	    }
+
+
+
+        /// <summary>
+        /// Skill ID
+        /// </summary>
+		public override int SkillID => _SkillID;
+	    public static int _SkillID = 3702022;
+        protected override int OnHitProcess(ZaldaraVirtual attacker, ZaldaraVirtual hitter, AttackSource source, GameSkill gs, ref BattleExtraParams battleExtraParms)
+	    {
+	        int attr = attacker.MirrorProp.getPropValue(ExtraPropList.ExtraPropType.AttrATK);
+            // Zeroed so only physical attack counts.
+            battleExtraParms.MagicAtk = 0;
+	        battleExtraParms.PhyAtk = attr;
+	        // For example, 1000 ATK is weighted to 250. Buff 63008 is shared with 3702023 and
+	        // 3702021, so changing it affects all three.
+	        battleExtraParms.DamageCoefficient = 0.25f;
+            //添加Buff
+	        hitter.mUnit.AddBuff(63008, attacker.mUnit);
+	
+            
+	        return 0;
+	    }
+	    
+	}
+}

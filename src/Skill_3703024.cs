@@ -1,0 +1,77 @@
+using CommonAI.Zone;
+using CommonAI.Zone.Formula;
+using ZaldaraCommon.Plugins;
+using ZaldaraCommon.Plugins.ExtraPropList;
+using ZaldaraCommon.Plugins.ZaldaraMsg;
+using ZaldaraCommon.Plugins.ZaldaraSkillTemplate.Skills;
+
+namespace SyteVio.CustomSkill
+{
+    /// <summary>
+    /// Skill 3703024: magical hits from the attacker's extraAcPro value at coefficient 1.4, always
+    /// returning Attack_ok.
+    /// </summary>
+    class Skill_3703024 : UnitSkill
+    {
+        public GameSkill bufSkill;
+
+        #region UnitSkill overrides
+
+        protected override void OnInit(GameSkill info, ZaldaraVirtual unit, ref SkillTemplate template)
+        {
+            if (unit != null)
+            {
+                ZaldaraUnitProperties prop = unit.mProp;
+                if (prop != null)
+                {
+                }
+            }
+
+            if (template != null)
+            {
+                ZaldaraSkillProperties prop = template.Properties as ZaldaraSkillProperties;
+                if (info != null)
+                {
+                }
+
+                // The as cast yields null for any other Properties type, leaving that template
+                // unchanged.
+                if (prop != null)
+                {
+                    prop.SkillOverAngerRecover = 0;
+                }
+            }
+            if (unit.mProp.ServerData.Skills.UnitPassive != null)
+            {
+                // Only the first passive with SkillID 99999 is kept. Later matches are skipped,
+                // and bufSkill stays null when absent.
+                foreach (GameSkill item in unit.mProp.ServerData.Skills.UnitPassive)
+                {
+                    if (item.SkillID == 99999)
+                    {
+                        bufSkill = item;
+                        break;
+                    }
+                }
+            }
+        }
+
+        public override int SkillID => _SkillID;
+
+        protected override int OnHitProcess(ZaldaraVirtual attacker, ZaldaraVirtual hitter, AttackSource source, GameSkill gs, ref BattleExtraParams battleExtraParms)
+        {
+            int atk = attacker.MirrorProp.getPropValue(ExtraPropType.extraAcPro);
+            // PhyAtk is set to zero so only the magical side carries atk.
+            battleExtraParms.MagicAtk = atk;
+            battleExtraParms.PhyAtk = 0;
+            battleExtraParms.DamageCoefficient = 1.4f;
+
+            return (int)Error_code.Attack_ok;
+        }
+
+
+        #endregion
+
+        public static int _SkillID = 3703024;
+    }
+}

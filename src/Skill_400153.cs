@@ -1,0 +1,109 @@
+namespace SyteVio.CustomSkill
+{
+    #region ---ų---
+    using CommonAI.Zone;
+    using CommonAI.Zone.MainTask;
+    using CommonAI.Zone.Helper;
+    using CommonAI.Zone.Formula;
+    using CommonLang;
+    using CommonAI.Tool;
+    using CommonAI;
+
+
+    using TianyuCommon.Plugins;
+    using TianyuCommon.Plugins.AStar;
+    using TianyuCommon.Plugins.Filter;
+    using TianyuCommon.Plugins.IMessaging;
+    using TianyuCommon.Plugins.Locate;
+    using TianyuCommon.Plugins.LuaExtend;
+    using TianyuCommon.Plugins.ZoneExtend.EquipSystem;
+    using TianyuCommon.Plugins.GuildSystem;
+    using TianyuCommon.Plugins.TianyuSkillTemplate.Skills;
+    using TianyuCommon.Plugins.ExtraPropList;
+    using LuaInterface;
+    #endregion
+
+    /// <summary>
+    /// SkillID: 400153
+    /// Name:Լһ³ʼ
+    /// </summary>
+    internal class Skill_400153 : UnitSkill
+    {
+        /// <summary>
+        /// Filled by OnInit with the first passive skill whose SkillID is 99999; stays null when
+        /// the unit has no such passive.
+        /// </summary>
+        public GameSkill bufSkill = null;
+        #region ---ʼºͷ---
+
+        public Skill_400153()
+            : base()
+        { }
+
+        /// <summary>
+        /// Runs at skill setup: turns off rage recovery on use of this skill, then looks up the
+        /// 99999 passive.
+        /// </summary>
+        protected override void OnInit(GameSkill info, TianyuVirtual unit, ref SkillTemplate template)
+        {
+            if (unit != null)
+            {
+                var currProp = unit.mProp;
+                if (currProp != null)
+                {
+                }
+            }
+
+            if (template != null)
+            {
+                // If Properties is some other type, the cast gives null and rage recovery is left
+                // as configured.
+                var pros = template.Properties as TianyuSkillProperties;
+                if (info != null)
+                {
+                }
+                if (pros != null)
+                {
+                    pros.SkillOverAngerRecover = 0;
+                }
+            }
+            if (unit.mProp.ServerData.Skills.UnitPassive != null)
+            {
+                foreach (GameSkill gs in unit.mProp.ServerData.Skills.UnitPassive)
+                {
+                    if (gs.SkillID == 99999)
+                    {
+                        bufSkill = gs;
+                        break;
+                    }
+                }
+            }
+            
+        }
+
+        public override int SkillID
+        {
+            get { return _SkillID; }
+        }
+
+        /// <summary>
+        /// ߴԪ
+        /// </summary>
+        protected override int OnHitProcess(TianyuVirtual attacker, TianyuVirtual hitter, AttackSource source, GameSkill gs, ref BattleExtraParams battleExtraParms)
+        {
+
+            // Uses MaxHP, not the hitter's HP before the hit, and truncates the 5%: MaxHP 1234
+            // gives 1234 * 5 / 100 = 61, so CurrentHP becomes 1173.
+            int currentHP = hitter.mUnit.MaxHP;
+            int subHP = currentHP * 5 / 100;
+            hitter.mUnit.CurrentHP = currentHP - subHP;
+
+            // The attacker puts buff 30033 on itself on every hit.
+            attacker.mUnit.addBuff(30033, attacker.mUnit, false);
+
+            return 0;
+        }
+        #endregion
+        public static int _SkillID = 400153; // 400153 ׵ DB Table[SkillTable] ļSkillIDֶ 
+    }
+}

@@ -1,0 +1,78 @@
+using ZaldaraCommon.Plugins;
+using ZaldaraBattleSkill = ZaldaraCommon.Plugins.ZaldaraSkillTemplate.Skills.UnitSkill;
+using CommonAI.Zone;
+using CommonAI.Zone.Formula;
+using ZaldaraCommon.GameData;
+using GameSkill = ZaldaraCommon.Plugins.GameSkill;
+using Force = ZaldaraCommon.Plugins.Force;
+using MyPower = ZaldaraCommon.Plugins.MyPower;
+using ZaldaraVirtual = ZaldaraCommon.Plugins.ZaldaraVirtual;
+using ZaldaraAttackProperties = ZaldaraCommon.Plugins.ZaldaraAttackProperties;
+
+namespace SyteVio.CustomSkill
+{
+    /// <summary>
+    /// Hit hook that sets the damage coefficient to 3.5 and changes nothing else about the attack.
+    /// </summary>
+    class Skill_700012 : ZaldaraBattleSkill
+    {
+
+        public GameSkill bufSkill;
+        public static int _SkillID = 700012;
+        public override int SkillID
+        {
+            get
+            {
+                return _SkillID;
+            }
+        }
+
+
+        protected override void OnInit(GameSkill info, ZaldaraVirtual unit, ref SkillTemplate template)
+        {
+            //在一切Action开始前调用，可以进行属性的修改。逻辑层自由心证使用，比如固定意志防火等等
+            if (unit != null)
+            {
+                ZaldaraUnitProperties prop = unit.mProp;
+                if (prop != null)
+                {
+                }
+            }
+            // Only a null template fails this test, since the parameter is a SkillTemplate.
+            if (template is SkillTemplate)
+            {
+                ZaldaraSkillProperties skill_prop = (template.Properties as ZaldaraSkillProperties);
+                if (info != null)
+                {
+                }
+                if (skill_prop != null)
+                {
+                    // Set to 0 only when Properties is an ZaldaraSkillProperties.
+                    skill_prop.SkillOverAngerRecover = 0;
+                }
+            }
+
+            if (unit.mProp.ServerData.Skills.UnitPassive != null)
+            {
+                foreach (GameSkill gs in unit.mProp.ServerData.Skills.UnitPassive)
+                {
+                    if (gs.SkillID == 99999)
+                    {
+                        bufSkill = gs;
+                        // Stops at the first SkillID 99999 passive; no match keeps the previous
+                        // bufSkill.
+                        break;
+                    }
+                }
+            }
+        }
+
+        protected override int OnHitProcess(ZaldaraVirtual attacker, ZaldaraVirtual hitter, AttackSource source, GameSkill gs, ref BattleExtraParams battleExtraParms)
+        {
+            // Assignment replaces any earlier coefficient in battleExtraParms with 3.5.
+            battleExtraParms.DamageCoefficient = 3.5f;
+	        return 0;
+        }
+    }
+
+}

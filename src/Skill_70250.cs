@@ -1,0 +1,72 @@
+using ZaldaraCommon.Plugins;
+using ZaldaraCommon.Plugins.ZaldaraSkillTemplate.Skills;
+using ZaldaraCommon.Plugins.ZaldaraSkillTemplate;
+using CommonAI.Zone;
+using ZaldaraCommon.Plugins.ZaldaraLog;
+using CommonAI.Zone.Formula;
+
+
+namespace SyteVio.CustomSkill
+{
+    /// <summary>
+    /// Skill 70250 sets the hit's damage multiplier from its skill level.
+    /// </summary>
+    class Skill_70250 : UnitSkill
+    {
+        public GameSkill bufSkill = null;
+        public static int _SkillID = 70250;
+        /// <summary>
+        /// Multipliers for skill levels 1 to 8, rising by 0.15 per level.
+        /// </summary>
+        float[] Coefficient = new float[] { 0.50f, 0.65f, 0.80f, 0.95f, 1.10f, 1.25f, 1.40f, 1.55f };
+        protected override void OnInit(GameSkill info, ZaldaraVirtual unit, ref SkillTemplate template)
+        {
+
+            if ((unit != null) && (unit.mProp != null))
+            {
+            }
+
+            if (template != null)
+            {
+                ZaldaraSkillProperties tpp = template.Properties as ZaldaraSkillProperties;
+                if (info != null)
+                {
+                }
+
+                if (tpp != null)
+                {
+                    // Sets the rage recovered after casting this skill to zero.
+                    tpp.SkillOverAngerRecover = 0;
+                }
+            }
+
+            if (unit.mProp.ServerData.Skills.UnitPassive != null)
+            {
+                foreach (var item in unit.mProp.ServerData.Skills.UnitPassive)
+                {
+                    // Keeps only the first passive with SkillID 99999; bufSkill stays null if none
+                    // matches.
+                    if (item.SkillID == 99999)
+                    {
+                        this.bufSkill = item;
+                        break;
+                    }
+                }
+
+            }
+
+
+        }
+        public override int SkillID
+        {
+            get { return Skill_70250._SkillID; }
+        }
+
+        protected override int OnHitProcess(ZaldaraVirtual attacker, ZaldaraVirtual hitter, AttackSource source, GameSkill gs, ref BattleExtraParams battleExtraParms)
+        {
+            // SkillLevel is one-based and must be 1 to 8: level 1 gives 0.50, level 8 gives 1.55.
+            battleExtraParms.DamageCoefficient = Coefficient[gs.SkillLevel - 1];
+            return 0;
+        }
+    }
+}
