@@ -1,12 +1,12 @@
 using CommonAI.Zone;
-using TianyuCommon.Plugins;
+using ZaldaraCommon.Plugins;
 
 namespace SyteVio.CustomSkill
 {
     /// <summary>
     /// 五感封闭：对目标施加五感封闭效果（5秒），效果随技能等级提升
     /// </summary>
-    class Skill_21010 : TianyuCommon.Plugins.TianyuSkillTemplate.Skills.UnitSkill
+    class Skill_21010 : ZaldaraCommon.Plugins.ZaldaraSkillTemplate.Skills.UnitSkill
     {
         /// <summary>
         /// 技能标记
@@ -25,7 +25,7 @@ namespace SyteVio.CustomSkill
         /// throws.
         /// </summary>
         int[] xixue = new int[] { 70, 76, 82, 88, 94, 100, 106, 112, 118, 124, 130, 136, 142, 148, 154, 160, 166, 172, 178, 184, 190, 196, 202, 208, 214, 220, 226, 232, 238, 244, 250, 256, 262, 268, 274, 280, 286, 292, 298, 304  };
-        protected override void OnInit(GameSkill info, TianyuVirtual unit, ref CommonAI.Zone.SkillTemplate template)
+        protected override void OnInit(GameSkill info, ZaldaraVirtual unit, ref CommonAI.Zone.SkillTemplate template)
         {
             if (unit != null)
             {
@@ -36,7 +36,7 @@ namespace SyteVio.CustomSkill
             }
             if (template != null)
             {
-                var prop = template.Properties as TianyuSkillProperties;
+                var prop = template.Properties as ZaldaraSkillProperties;
                 if (info != null)
                 {
                 }
@@ -73,7 +73,7 @@ namespace SyteVio.CustomSkill
             }
         }
 
-        protected override int OnHitProcess(TianyuVirtual attacker, TianyuVirtual hitter, CommonAI.Zone.Formula.AttackSource source, GameSkill gs, ref BattleExtraParams battleExtraParms)
+        protected override int OnHitProcess(ZaldaraVirtual attacker, ZaldaraVirtual hitter, CommonAI.Zone.Formula.AttackSource source, GameSkill gs, ref BattleExtraParams battleExtraParms)
         {
             //给目标施加一个buff
             //五感封闭
@@ -83,7 +83,7 @@ namespace SyteVio.CustomSkill
             }
             if (buf != null)
             {
-                TianyuBuffProperties temppostion = buf.Properties as TianyuBuffProperties;
+                ZaldaraBuffProperties temppostion = buf.Properties as ZaldaraBuffProperties;
                 // Indexed by gs.SkillLevel rather than the stone tier, so level 1 maps to 70.
                 temppostion.BuffAttributes.BuffPer = (int)(xixue[gs.SkillLevel - 1]);
                 // The lifetime is always a fixed 5 seconds and does not scale with speed.

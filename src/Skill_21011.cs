@@ -1,7 +1,7 @@
 using CommonAI.Zone;
-using TianyuCommon.Plugins;
-using TianyuCommon.Plugins.ExtraPropList;
-using TianyuCommon.Plugins.TianyuSkillTemplate.Skills;
+using ZaldaraCommon.Plugins;
+using static ZaldaraCommon.Plugins.ExtraPropList;
+using ZaldaraCommon.Plugins.ZaldaraSkillTemplate.Skills;
 
 namespace SyteVio.CustomSkill
 {
@@ -28,7 +28,7 @@ namespace SyteVio.CustomSkill
         /// BuffPer by skill level: 70 plus 6 per level, for levels 1..40.
         /// </summary>
         int[] xixue = new int[] { 70, 76, 82, 88, 94, 100, 106, 112, 118, 124, 130, 136, 142, 148, 154, 160, 166, 172, 178, 184, 190, 196, 202, 208, 214, 220, 226, 232, 238, 244, 250, 256, 262, 268, 274, 280, 286, 292, 298, 304 };
-        protected override void OnInit(GameSkill info, TianyuVirtual unit, ref CommonAI.Zone.SkillTemplate template)
+        protected override void OnInit(GameSkill info, ZaldaraVirtual unit, ref CommonAI.Zone.SkillTemplate template)
         {
             if (unit != null)
             {
@@ -39,7 +39,7 @@ namespace SyteVio.CustomSkill
             }
             if (template != null)
             {
-                var prop = template.Properties as TianyuSkillProperties;
+                var prop = template.Properties as ZaldaraSkillProperties;
                 if (info != null)
                 {
                 }
@@ -76,7 +76,7 @@ namespace SyteVio.CustomSkill
             }
         }
 
-        protected override int OnHitProcess(TianyuVirtual attacker, TianyuVirtual hitter, CommonAI.Zone.Formula.AttackSource source, GameSkill gs, ref BattleExtraParams battleExtraParms)
+        protected override int OnHitProcess(ZaldaraVirtual attacker, ZaldaraVirtual hitter, CommonAI.Zone.Formula.AttackSource source, GameSkill gs, ref BattleExtraParams battleExtraParms)
         {
             //心魔封闭
             if (buf == null)
@@ -86,7 +86,7 @@ namespace SyteVio.CustomSkill
             }
             if (buf != null)
             {
-                TianyuBuffProperties temppostion = buf.Properties as TianyuBuffProperties;
+                ZaldaraBuffProperties temppostion = buf.Properties as ZaldaraBuffProperties;
                 // Level 5 gives 70 + 4*6 = 94.
                 temppostion.BuffAttributes.BuffPer = (int)(xixue[gs.SkillLevel - 1]);
                 buf.LifeTimeMS = 5000;

@@ -8,7 +8,7 @@ using ZaldaraCommon.Plugins;
 using ZaldaraCommon.Plugins.ZaldaraSkillTemplate;
 using ZaldaraCommon.Plugins.ZaldaraSkillTemplate.Properties;
 using ZaldaraCommon.Plugins.ZaldaraSkillTemplate.Skills;
-using ZaldaraCommon.Plugins.ExtraPropList;
+using static ZaldaraCommon.Plugins.ExtraPropList;
 
 /// <summary>
 /// skill 21092

@@ -6,7 +6,7 @@ using ZaldaraCommon.Plugins;
 using ZaldaraCommon.Plugins.ZaldaraSkillTemplate;
 using ZaldaraCommon.Plugins.ZaldaraSkillTemplate.Properties;
 using ZaldaraCommon.Plugins.ZaldaraSkillTemplate.Skills;
-using ZaldaraCommon.Plugins.ExtraPropList;
+using static ZaldaraCommon.Plugins.ExtraPropList;
 using CommonAI.Plugins;
 
 

@@ -3,14 +3,14 @@ using CommonAI.Zone.Formula;
 using CommonAI.Zone.Instance;
 using CommonAI.Zone.Item;
 using CommonAI.Zone.Space;
-using TianyuCommon.Plugins;
-using TianyuCommon.Plugins.ExtraPropList;
-using TianyuCommon.Plugins.TianyuSkillTemplate;
-using TianyuCommon.Plugins.TianyuSkillTemplate.Effectors;
-using TianyuCommon.Plugins.TianyuSkillTemplate.Skills;
-using TianyuCommon.Plugins.TianyuSkillTemplate.Spells;
-using TianyuCommon.Plugins.TianyuSkillTemplate.Spells.Searcher;
-using TianyuCommon.Plugins.TianyuSkillTemplate.Triggers;
+using ZaldaraCommon.Plugins;
+using static ZaldaraCommon.Plugins.ExtraPropList;
+using ZaldaraCommon.Plugins.ZaldaraSkillTemplate;
+using ZaldaraCommon.Plugins.ZaldaraSkillTemplate.Effectors;
+using ZaldaraCommon.Plugins.ZaldaraSkillTemplate.Skills;
+using ZaldaraCommon.Plugins.ZaldaraSkillTemplate.Spells;
+using ZaldaraCommon.Plugins.ZaldaraSkillTemplate.Spells.Searcher;
+using ZaldaraCommon.Plugins.ZaldaraSkillTemplate.Triggers;
 
 namespace SyteVio.CustomSkill
 {
@@ -36,7 +36,7 @@ namespace SyteVio.CustomSkill
 
         }
 
-        protected override void OnInit(GameSkill info, TianyuVirtual unit, ref SkillTemplate template)
+        protected override void OnInit(GameSkill info, ZaldaraVirtual unit, ref SkillTemplate template)
         {
             if (unit != null)
             {
@@ -45,7 +45,7 @@ namespace SyteVio.CustomSkill
             }
             if (template != null)
             {
-                var attr = (template.Properties as TianyuSkillProperties);
+                var attr = (template.Properties as ZaldaraSkillProperties);
                 if (info != null)
                 {
                 }
@@ -76,7 +76,7 @@ namespace SyteVio.CustomSkill
             }
         }
 
-        protected override int OnHitProcess(TianyuVirtual attacker, TianyuVirtual hitter, AttackSource source, GameSkill gs, ref BattleExtraParams battleExtraParms)
+        protected override int OnHitProcess(ZaldaraVirtual attacker, ZaldaraVirtual hitter, AttackSource source, GameSkill gs, ref BattleExtraParams battleExtraParms)
         {
             int damage = 1;
             damage = attacker.MirrorProp.getPropValue(ExtraPropType.EPT_MyWisdom);
@@ -89,8 +89,8 @@ namespace SyteVio.CustomSkill
             // The 1.6 multiplier is applied to every coefficient; level 1 gives 0.30 × 1.6 = 0.48.
             battleExtraParms.DamageCoefficient = Coefficient[gs.SkillLevel - 1] * 1.6f;
 
-            TianyuAttackProperties attackDongProp = (source.Attack.Properties as TianyuAttackProperties);
-            attackDongProp.AttackSkillAttributes.elementType = TianyuAttackSkillAttributes.ElementType.ET_Ice;
+            ZaldaraAttackProperties attackDongProp = (source.Attack.Properties as ZaldaraAttackProperties);
+            attackDongProp.AttackSkillAttributes.elementType = ZaldaraAttackSkillAttributes.ElementType.ET_Ice;
             int magicMDmg = attacker.MirrorProp.getPropValue(ExtraPropType.EPT_MagicMDmg);
             // Element damage comes from the attacker's EPT_MagicMDmg value, and the element
             // percent is fixed at -800.

@@ -3,14 +3,14 @@ using CommonAI.Zone.Formula;
 using CommonAI.Zone.Instance;
 using CommonAI.Zone.Item;
 using CommonAI.Zone.Space;
-using TianyuCommon.Plugins;
-using TianyuCommon.Plugins.ExtraPropList;
-using TianyuCommon.Plugins.TianyuSkillTemplate;
-using TianyuCommon.Plugins.TianyuSkillTemplate.Effectors;
-using TianyuCommon.Plugins.TianyuSkillTemplate.Skills;
-using TianyuCommon.Plugins.TianyuSkillTemplate.Spells;
-using TianyuCommon.Plugins.TianyuSkillTemplate.Spells.Searcher;
-using TianyuCommon.Plugins.TianyuSkillTemplate.Triggers;
+using ZaldaraCommon.Plugins;
+using static ZaldaraCommon.Plugins.ExtraPropList;
+using ZaldaraCommon.Plugins.ZaldaraSkillTemplate;
+using ZaldaraCommon.Plugins.ZaldaraSkillTemplate.Effectors;
+using ZaldaraCommon.Plugins.ZaldaraSkillTemplate.Skills;
+using ZaldaraCommon.Plugins.ZaldaraSkillTemplate.Spells;
+using ZaldaraCommon.Plugins.ZaldaraSkillTemplate.Spells.Searcher;
+using ZaldaraCommon.Plugins.ZaldaraSkillTemplate.Triggers;
 
 namespace SyteVio.CustomSkill
 {
@@ -33,7 +33,7 @@ namespace SyteVio.CustomSkill
 
         }
 
-        protected override void OnInit(GameSkill info, TianyuVirtual unit, ref SkillTemplate template)
+        protected override void OnInit(GameSkill info, ZaldaraVirtual unit, ref SkillTemplate template)
         {
             if (unit != null)
             {
@@ -42,7 +42,7 @@ namespace SyteVio.CustomSkill
             }
             if (template != null)
             {
-                var attr = (template.Properties as TianyuSkillProperties);
+                var attr = (template.Properties as ZaldaraSkillProperties);
                 if (info != null)
                 {
                 }
@@ -73,7 +73,7 @@ namespace SyteVio.CustomSkill
             }
         }
 
-        protected override int OnHitProcess(TianyuVirtual attacker, TianyuVirtual hitter, AttackSource source, GameSkill gs, ref BattleExtraParams battleExtraParms)
+        protected override int OnHitProcess(ZaldaraVirtual attacker, ZaldaraVirtual hitter, AttackSource source, GameSkill gs, ref BattleExtraParams battleExtraParms)
         {
             int damage = 1;
             damage = attacker.MirrorProp.getPropValue(ExtraPropType.EPT_MyWisdom);
@@ -83,8 +83,8 @@ namespace SyteVio.CustomSkill
 
             battleExtraParms.DamageCoefficient = Coefficient[gs.SkillLevel - 1] * 1.6f;
 
-            TianyuAttackProperties attackDongProp = (source.Attack.Properties as TianyuAttackProperties);
-            attackDongProp.AttackSkillAttributes.elementType = TianyuAttackSkillAttributes.ElementType.ET_Ice;
+            ZaldaraAttackProperties attackDongProp = (source.Attack.Properties as ZaldaraAttackProperties);
+            attackDongProp.AttackSkillAttributes.elementType = ZaldaraAttackSkillAttributes.ElementType.ET_Ice;
             int magicMDmg = attacker.MirrorProp.getPropValue(ExtraPropType.EPT_MagicMDmg);
             battleExtraParms.ElementDamage = magicMDmg;
             battleExtraParms.ElementDamagePer = -800;

@@ -4,14 +4,14 @@ using CommonAI.Zone.Formula;
 using CommonAI.Zone.Instance;
 using CommonAI.Zone.Item;
 using CommonAI.Zone.Space;
-using TianyuCommon.Plugins;
-using TianyuCommon.Plugins.ExtraPropList;
-using TianyuCommon.Plugins.TianyuSkillTemplate;
-using TianyuCommon.Plugins.TianyuSkillTemplate.Effectors;
-using TianyuCommon.Plugins.TianyuSkillTemplate.Skills;
-using TianyuCommon.Plugins.TianyuSkillTemplate.Spells;
-using TianyuCommon.Plugins.TianyuSkillTemplate.Spells.Searcher;
-using TianyuCommon.Plugins.TianyuSkillTemplate.Triggers;
+using ZaldaraCommon.Plugins;
+using static ZaldaraCommon.Plugins.ExtraPropList;
+using ZaldaraCommon.Plugins.ZaldaraSkillTemplate;
+using ZaldaraCommon.Plugins.ZaldaraSkillTemplate.Effectors;
+using ZaldaraCommon.Plugins.ZaldaraSkillTemplate.Skills;
+using ZaldaraCommon.Plugins.ZaldaraSkillTemplate.Spells;
+using ZaldaraCommon.Plugins.ZaldaraSkillTemplate.Spells.Searcher;
+using ZaldaraCommon.Plugins.ZaldaraSkillTemplate.Triggers;
 
 namespace SyteVio.CustomSkill
 {
@@ -29,7 +29,7 @@ namespace SyteVio.CustomSkill
 
         }
 
-        protected override void OnInit(GameSkill info, TianyuVirtual unit, ref SkillTemplate template)
+        protected override void OnInit(GameSkill info, ZaldaraVirtual unit, ref SkillTemplate template)
         {
             if (unit != null)
             {
@@ -38,7 +38,7 @@ namespace SyteVio.CustomSkill
             }
             if (template != null)
             {
-                var attr = (template.Properties as TianyuSkillProperties);
+                var attr = (template.Properties as ZaldaraSkillProperties);
                 if (info != null)
                 {
                 }
@@ -69,7 +69,7 @@ namespace SyteVio.CustomSkill
             }
         }
 
-        protected override int OnHitProcess(TianyuVirtual attacker, TianyuVirtual hitter, AttackSource source, GameSkill gs, ref BattleExtraParams battleExtraParms)
+        protected override int OnHitProcess(ZaldaraVirtual attacker, ZaldaraVirtual hitter, AttackSource source, GameSkill gs, ref BattleExtraParams battleExtraParms)
         {
             battleExtraParms.MagicAtk = 0;
             battleExtraParms.PhyAtk = attacker.MirrorProp.getPropValue(ExtraPropType.EPT_MyWisdom);

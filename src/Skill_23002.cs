@@ -1,11 +1,11 @@
 using CommonAI.Zone;
 using CommonAI.Zone.Formula;
 using ZaldaraCommon.Plugins;
-using ZaldaraCommon.Plugins.ExtraPropList;
+using static ZaldaraCommon.Plugins.ExtraPropList;
 
 using CommonLang;
 using ZaldaraCommon.Plugins.Units;
-using CommonAI.Zone.Helper.HateSystem;
+using static CommonAI.Zone.Helper.HateSystem;
 using CommonAI.Zone.Helper;
 using ZaldaraCommon.Plugins.PropertyList;
 using CommonNetwork.Invokes;

@@ -12,7 +12,7 @@ namespace SyteVio.CustomSkill
     /// Skill plugin bound to skill id 23041; each hit grants the caster a shield sized from maximum
     /// life plus a second buff, both lasting ten seconds.
     /// </summary>
-    class Skill_23041 : ZaldaraSkillTemplate.Skills.UnitSkill
+    class Skill_23041 : ZaldaraCommon.Plugins.ZaldaraSkillTemplate.Skills.UnitSkill
     {
         public GameSkill bufSkill;
         

@@ -12,7 +12,7 @@ namespace SyteVio.CustomSkill
     /// Skill plugin for id 23042; the shield goes to the caster and a stun to the target, each only
     /// when the hit comes from its own spell template.
     /// </summary>
-    class Skill_23042 : ZaldaraSkillTemplate.Skills.UnitSkill
+    class Skill_23042 : ZaldaraCommon.Plugins.ZaldaraSkillTemplate.Skills.UnitSkill
     {
         public GameSkill bufSkill;
         

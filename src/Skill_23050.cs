@@ -11,7 +11,7 @@ namespace SyteVio.CustomSkill
     /// Skill plugin for id 23050; deals pure magic damage from attack and puts buff 81021 on the
     /// target.
     /// </summary>
-    class Skill_23050 : ZaldaraSkillTemplate.Skills.UnitSkill
+    class Skill_23050 : ZaldaraCommon.Plugins.ZaldaraSkillTemplate.Skills.UnitSkill
     {
         public GameSkill bufSkill;
         

@@ -11,7 +11,7 @@ namespace SyteVio.CustomSkill
     /// Skill plugin for id 23051; like 23050, but every hit uses the level-scaled coefficient
     /// whatever the spell.
     /// </summary>
-    class Skill_23051 : ZaldaraSkillTemplate.Skills.UnitSkill
+    class Skill_23051 : ZaldaraCommon.Plugins.ZaldaraSkillTemplate.Skills.UnitSkill
     {
         public GameSkill bufSkill;
         

@@ -11,7 +11,7 @@ namespace SyteVio.CustomSkill
     /// Skill plugin for id 23052; three spell templates each set their own magic damage
     /// coefficient.
     /// </summary>
-    class Skill_23052 : ZaldaraSkillTemplate.Skills.UnitSkill
+    class Skill_23052 : ZaldaraCommon.Plugins.ZaldaraSkillTemplate.Skills.UnitSkill
     {
         public GameSkill bufSkill;
         

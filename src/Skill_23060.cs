@@ -11,7 +11,7 @@ namespace SyteVio.CustomSkill
     /// Skill plugin for id 23060; its hit does nothing, and its summon copies the owner's stats
     /// onto the summoned unit.
     /// </summary>
-    class Skill_23060 : ZaldaraSkillTemplate.Skills.UnitSkill
+    class Skill_23060 : ZaldaraCommon.Plugins.ZaldaraSkillTemplate.Skills.UnitSkill
     {
         public GameSkill bufSkill;
         

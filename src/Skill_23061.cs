@@ -11,7 +11,7 @@ namespace SyteVio.CustomSkill
     /// Skill plugin for id 23061; deals magic damage scaled by skill level and applies buff 10006
     /// to the target.
     /// </summary>
-    class Skill_23061 : ZaldaraSkillTemplate.Skills.UnitSkill
+    class Skill_23061 : ZaldaraCommon.Plugins.ZaldaraSkillTemplate.Skills.UnitSkill
     {
         public GameSkill bufSkill;
         

@@ -1,11 +1,11 @@
 using CommonAI.Zone;
-using TianyuCommon.Plugins;
-using TianyuCommon.Plugins.ExtraPropList;
+using ZaldaraCommon.Plugins;
+using static ZaldaraCommon.Plugins.ExtraPropList;
 
 namespace SyteVio.CustomSkill
 {
     //双生蛊：造成固定系数的法术伤害
-    class Skill_240411 : TianyuCommon.Plugins.TianyuSkillTemplate.Skills.UnitSkill
+    class Skill_240411 : ZaldaraCommon.Plugins.ZaldaraSkillTemplate.Skills.UnitSkill
     {
         /// <summary>
         /// 技能标记
@@ -27,7 +27,7 @@ namespace SyteVio.CustomSkill
             1.40f,1.43f,1.46f,1.49f,1.52f,1.55f,1.58f,1.61f,1.64f,1.67f
 };
         float[] hpper = new float[] { 0.15f, 0.2f, 0.25f, 0.3f, 0.35f };
-        protected override void OnInit(GameSkill info, TianyuVirtual unit, ref CommonAI.Zone.SkillTemplate template)
+        protected override void OnInit(GameSkill info, ZaldaraVirtual unit, ref CommonAI.Zone.SkillTemplate template)
         {
             if (unit != null)
             {
@@ -38,7 +38,7 @@ namespace SyteVio.CustomSkill
             }
             if (template != null)
             {
-                var prop = template.Properties as TianyuSkillProperties;
+                var prop = template.Properties as ZaldaraSkillProperties;
                 if (info != null)
                 {
                 }
@@ -79,7 +79,7 @@ namespace SyteVio.CustomSkill
         /// <summary>
         /// Deals magic damage with a fixed coefficient no matter what the tier is.
         /// </summary>
-        protected override int OnHitProcess(TianyuVirtual attacker, TianyuVirtual hitter, CommonAI.Zone.Formula.AttackSource source, GameSkill gs, ref BattleExtraParams battleExtraParms)
+        protected override int OnHitProcess(ZaldaraVirtual attacker, ZaldaraVirtual hitter, CommonAI.Zone.Formula.AttackSource source, GameSkill gs, ref BattleExtraParams battleExtraParms)
         {
             int atk = 1;
             // The starting value of 1 is always overwritten; the DEF stat becomes magic attack.

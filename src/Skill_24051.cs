@@ -4,7 +4,7 @@ using CommonAI.Zone.Formula;
 using CommonLang;
 using CommonAI.Zone.Buffs;
 using ZaldaraCommon.Plugins;
-using ZaldaraCommon.Plugins.ExtraPropList;
+using static ZaldaraCommon.Plugins.ExtraPropList;
 using ZaldaraCommon.Plugins.ZaldaraBuffTemplate.Buffs;
 using ZaldaraCommon.Plugins.ZaldaraSkillTemplate.Skills;
 

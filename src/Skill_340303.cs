@@ -1,5 +1,5 @@
 using ZaldaraCommon.Plugins;
-using ZaldaraCommon.Plugins.ExtraPropList;
+using static ZaldaraCommon.Plugins.ExtraPropList;
 using ZaldaraCommon.Plugins.ZaldaraSkillTemplate;
 using ZaldaraCommon.Plugins.ZaldaraSkillTemplate.Skills;
 using CommonAI.Zone;

@@ -2,11 +2,11 @@ namespace SyteVio.CustomSkill
 {
     #region ---ų---
     using CommonAI.Zone;
-    using TianyuCommon.Plugins;
-    using TianyuCommon.Plugins.ExtraPropList;
+    using ZaldaraCommon.Plugins;
+    using static ZaldaraCommon.Plugins.ExtraPropList;
 
-    using TianyuCommon.Plugins.LuaExtend;
-    using TianyuCommon.Plugins.TianyuSkillTemplate.Skills;
+    using ZaldaraCommon.Plugins.LuaExtend;
+    using ZaldaraCommon.Plugins.ZaldaraSkillTemplate.Skills;
     using CommonAI.Zone.Formula;
     #endregion
 
@@ -27,7 +27,7 @@ namespace SyteVio.CustomSkill
             : base()
         { }
 
-        protected override void OnInit(GameSkill info, TianyuVirtual unit, ref SkillTemplate template)
+        protected override void OnInit(GameSkill info, ZaldaraVirtual unit, ref SkillTemplate template)
         {
             if (unit != null)
             {
@@ -40,7 +40,7 @@ namespace SyteVio.CustomSkill
             {
                 // If Properties is some other type, the cast gives null and rage recovery is left
                 // unchanged.
-                var pros = template.Properties as TianyuSkillProperties;
+                var pros = template.Properties as ZaldaraSkillProperties;
                 if (info != null)
                 {
                 }
@@ -70,7 +70,7 @@ namespace SyteVio.CustomSkill
         /// <summary>
         /// ߴԪ
         /// </summary>
-        protected override int OnHitProcess(TianyuVirtual attacker, TianyuVirtual hitter, AttackSource source, GameSkill gs, ref BattleExtraParams battleExtraParms)
+        protected override int OnHitProcess(ZaldaraVirtual attacker, ZaldaraVirtual hitter, AttackSource source, GameSkill gs, ref BattleExtraParams battleExtraParms)
         {
             // The ep_ratio_magatk value is put into physical attack. Magic attack is zeroed, so
             // only one attack value is set per hit.

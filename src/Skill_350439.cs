@@ -1,6 +1,6 @@
 using CommonAI.Zone.Instance;
 using ZaldaraCommon.Plugins;
-using ZaldaraCommon.Plugins.ExtraPropList;
+using static ZaldaraCommon.Plugins.ExtraPropList;
 using CommonAI.Zone.Formula;
 using CommonAI.Zone.BuffSystem;
 using SyteVio.CustomSkill;

@@ -1,11 +1,11 @@
 using CommonAI.Utility.Event;
-using TianyuCommon.Plugins.TianyuSkillTemplate;
-using TianyuCommon.Plugins.TianyuSkillTemplate.Skills;
-using TianyuCommon.Plugins;
+using ZaldaraCommon.Plugins.ZaldaraSkillTemplate;
+using ZaldaraCommon.Plugins.ZaldaraSkillTemplate.Skills;
+using ZaldaraCommon.Plugins;
 using CommonAI.Zone;
 using CommonAI.Zone.Instance;
 using CommonAI.Zone.Instance.Wipe;
-using TianyuCommon.Plugins.ExtraPropList;
+using static ZaldaraCommon.Plugins.ExtraPropList;
 
 namespace SyteVio.CustomSkill
 {
@@ -16,7 +16,7 @@ namespace SyteVio.CustomSkill
     {
         public static int _SkillID = 350441;
         public GameSkill bufSkill;
-        protected override void OnInit(GameSkill info, TianyuVirtual unit, ref SkillTemplate template)
+        protected override void OnInit(GameSkill info, ZaldaraVirtual unit, ref SkillTemplate template)
         {
             if (unit != null)
             {
@@ -27,7 +27,7 @@ namespace SyteVio.CustomSkill
             }
             if (template != null)
             {
-                var t = template.Properties as TianyuSkillProperties;
+                var t = template.Properties as ZaldaraSkillProperties;
                 if (info != null)
                 {
                 }
@@ -58,7 +58,7 @@ namespace SyteVio.CustomSkill
                 return _SkillID;
             }
         }
-        protected override int OnHitProcess(TianyuVirtual attacker, TianyuVirtual hitter, CommonAI.Zone.Formula.AttackSource source, GameSkill gs, ref BattleExtraParams battleExtraParms)
+        protected override int OnHitProcess(ZaldaraVirtual attacker, ZaldaraVirtual hitter, CommonAI.Zone.Formula.AttackSource source, GameSkill gs, ref BattleExtraParams battleExtraParms)
         {
             // The attacker is not passed here, so the target is recorded as its own killer.
             hitter.mUnit.kill(hitter.mUnit, true);

@@ -1,11 +1,11 @@
 using CommonAI.Utility.Event;
-using TianyuCommon.Plugins.TianyuSkillTemplate;
-using TianyuCommon.Plugins.TianyuSkillTemplate.Skills;
-using TianyuCommon.Plugins;
+using ZaldaraCommon.Plugins.ZaldaraSkillTemplate;
+using ZaldaraCommon.Plugins.ZaldaraSkillTemplate.Skills;
+using ZaldaraCommon.Plugins;
 using CommonAI.Zone;
 using CommonAI.Zone.Instance;
 using CommonAI.Zone.Instance.Wipe;
-using TianyuCommon.Plugins.ExtraPropList;
+using static ZaldaraCommon.Plugins.ExtraPropList;
 
 namespace SyteVio.CustomSkill
 {
@@ -21,7 +21,7 @@ namespace SyteVio.CustomSkill
         /// instance.
         /// </summary>
         private BuffTemplate buf = null;
-        protected override void OnInit(GameSkill info, TianyuVirtual unit, ref SkillTemplate template)
+        protected override void OnInit(GameSkill info, ZaldaraVirtual unit, ref SkillTemplate template)
         {
             if (unit != null)
             {
@@ -32,7 +32,7 @@ namespace SyteVio.CustomSkill
             }
             if (template != null)
             {
-                var t = template.Properties as TianyuSkillProperties;
+                var t = template.Properties as ZaldaraSkillProperties;
                 if (info != null)
                 {
                 }
@@ -62,7 +62,7 @@ namespace SyteVio.CustomSkill
                 return _SkillID;
             }
         }
-        protected override int OnHitProcess(TianyuVirtual attacker, TianyuVirtual hitter, CommonAI.Zone.Formula.AttackSource source, GameSkill gs, ref BattleExtraParams battleExtraParms)
+        protected override int OnHitProcess(ZaldaraVirtual attacker, ZaldaraVirtual hitter, CommonAI.Zone.Formula.AttackSource source, GameSkill gs, ref BattleExtraParams battleExtraParms)
         {
             // The attacker's attack is read from mirror property 6; magic attack is cleared so
             // only physical attack counts.

@@ -1,11 +1,11 @@
 using CommonAI.Utility.Event;
-using TianyuCommon.Plugins.TianyuSkillTemplate;
-using TianyuCommon.Plugins.TianyuSkillTemplate.Skills;
-using TianyuCommon.Plugins;
+using ZaldaraCommon.Plugins.ZaldaraSkillTemplate;
+using ZaldaraCommon.Plugins.ZaldaraSkillTemplate.Skills;
+using ZaldaraCommon.Plugins;
 using CommonAI.Zone;
 using CommonAI.Zone.Instance;
 using CommonAI.Zone.Instance.Wipe;
-using TianyuCommon.Plugins.ExtraPropList;
+using static ZaldaraCommon.Plugins.ExtraPropList;
 
 namespace SyteVio.CustomSkill
 {
@@ -16,7 +16,7 @@ namespace SyteVio.CustomSkill
     {
         public static int _SkillID = 350508;
         public GameSkill bufSkill;
-        protected override void OnInit(GameSkill info, TianyuVirtual unit, ref SkillTemplate template)
+        protected override void OnInit(GameSkill info, ZaldaraVirtual unit, ref SkillTemplate template)
         {
             if (unit != null)
             {
@@ -27,7 +27,7 @@ namespace SyteVio.CustomSkill
             }
             if (template != null)
             {
-                var t = template.Properties as TianyuSkillProperties;
+                var t = template.Properties as ZaldaraSkillProperties;
                 if (info != null)
                 {
                 }
@@ -57,7 +57,7 @@ namespace SyteVio.CustomSkill
                 return _SkillID;
             }
         }
-        protected override int OnHitProcess(TianyuVirtual attacker, TianyuVirtual hitter, CommonAI.Zone.Formula.AttackSource source, GameSkill gs, ref BattleExtraParams battleExtraParms)
+        protected override int OnHitProcess(ZaldaraVirtual attacker, ZaldaraVirtual hitter, CommonAI.Zone.Formula.AttackSource source, GameSkill gs, ref BattleExtraParams battleExtraParms)
         {
             // The attacker's attack is read from mirror property 6.
             int ATK = attacker.MirrorProp.getPropValue((ExtraPropType)6);

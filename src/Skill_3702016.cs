@@ -3,7 +3,7 @@ using CommonAI.Zone.Skill.Flyer;
 using ZaldaraCommon.Plugins.ZaldaraOtherObject;
 using CommonAI.Zone.Condition;
 using ZaldaraCommon.Plugins;
-using ZaldaraCommon.Plugins.ExtraPropList;
+using static ZaldaraCommon.Plugins.ExtraPropList;
 using CommonAI.Zone.Formula;
 using CommonAI.Zone;
 using ZaldaraCommon.Plugins.ZaldaraSkillTemplate.Damages;

@@ -1,7 +1,7 @@
 using CommonAI.Zone;
 using CommonAI.Zone.Formula;
 using ZaldaraCommon.Plugins;
-using ZaldaraCommon.Plugins.ExtraPropList;
+using static ZaldaraCommon.Plugins.ExtraPropList;
 using ZaldaraCommon.Plugins.ZaldaraMsg;
 using ZaldaraCommon.Plugins.ZaldaraSkillTemplate.Skills;
 

@@ -6,7 +6,7 @@ using CommonAI.Zone.Instance.Buffs;
 using CommonAI.Zone.Formula;
 using CommonLang.Data;
 using CommonAI.Zone.Instance;
-using ZaldaraCommon.Plugins.ExtraPropList;
+using static ZaldaraCommon.Plugins.ExtraPropList;
 using ZaldaraCommon;
 using System;
 

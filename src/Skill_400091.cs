@@ -1,8 +1,8 @@
 using CommonAI.Zone;
-using CommonAI.Zone.Instance.InstanceUnit;
-using TianyuCommon.Plugins;
-using TianyuCommon.Plugins.ExtraPropList;
-using TianyuCommon.Plugins.TianyuSkillTemplate.Skills;
+using static CommonAI.Zone.Instance.InstanceUnit;
+using ZaldaraCommon.Plugins;
+using static ZaldaraCommon.Plugins.ExtraPropList;
+using ZaldaraCommon.Plugins.ZaldaraSkillTemplate.Skills;
 
 namespace SyteVio.CustomSkill
 {
@@ -28,7 +28,7 @@ namespace SyteVio.CustomSkill
             0.060f,0.062f,0.064f,0.066f,0.068f,0.070f,0.072f,0.074f,0.076f,0.078f,
             0.080f,0.082f,0.084f,0.086f,0.088f,0.090f,0.092f,0.094f,0.096f,0.098f
 };
-        protected override void OnInit(GameSkill info, TianyuVirtual unit, ref CommonAI.Zone.SkillTemplate template)
+        protected override void OnInit(GameSkill info, ZaldaraVirtual unit, ref CommonAI.Zone.SkillTemplate template)
         {
             if (unit != null)
             {
@@ -39,7 +39,7 @@ namespace SyteVio.CustomSkill
             }
             if (template != null)
             {
-                var prop = template.Properties as TianyuSkillProperties;
+                var prop = template.Properties as ZaldaraSkillProperties;
                 if (info != null)
                 {
                 }
@@ -79,7 +79,7 @@ namespace SyteVio.CustomSkill
         /// <summary>
         /// Same heal as Skill_400101.
         /// </summary>
-        protected override int OnHitProcess(TianyuVirtual attacker, TianyuVirtual hitter, CommonAI.Zone.Formula.AttackSource source, GameSkill gs, ref BattleExtraParams battleExtraParms)
+        protected override int OnHitProcess(ZaldaraVirtual attacker, ZaldaraVirtual hitter, CommonAI.Zone.Formula.AttackSource source, GameSkill gs, ref BattleExtraParams battleExtraParms)
         {
             //按最大生命比例为目标回复生命，对鬼魂无效
             if (hitter.mUnit.Info.UType == UnitInfo.UnitType.Ghost)

@@ -1,14 +1,14 @@
 using CommonAI.Zone;
-using CommonAI.Zone.Instance.InstanceUnit;
-using TianyuCommon.Plugins;
-using TianyuCommon.Plugins.ExtraPropList;
+using static CommonAI.Zone.Instance.InstanceUnit;
+using ZaldaraCommon.Plugins;
+using static ZaldaraCommon.Plugins.ExtraPropList;
 
 namespace SyteVio.CustomSkill
 {
     /// <summary>
     /// 妙妙：按最大生命的比例为目标回复生命（随技能阶数提升）；对鬼魂及免疫状态无效
     /// </summary>
-    class Skill_400101 : TianyuCommon.Plugins.TianyuSkillTemplate.Skills.UnitSkill
+    class Skill_400101 : ZaldaraCommon.Plugins.ZaldaraSkillTemplate.Skills.UnitSkill
     {
         /// <summary>
         /// 技能标记
@@ -27,7 +27,7 @@ namespace SyteVio.CustomSkill
             0.060f,0.062f,0.064f,0.066f,0.068f,0.070f,0.072f,0.074f,0.076f,0.078f,
             0.080f,0.082f,0.084f,0.086f,0.088f,0.090f,0.092f,0.094f,0.096f,0.098f
 };
-        protected override void OnInit(GameSkill info, TianyuVirtual unit, ref CommonAI.Zone.SkillTemplate template)
+        protected override void OnInit(GameSkill info, ZaldaraVirtual unit, ref CommonAI.Zone.SkillTemplate template)
         {
             if (unit != null)
             {
@@ -38,7 +38,7 @@ namespace SyteVio.CustomSkill
             }
             if (template != null)
             {
-                var prop = template.Properties as TianyuSkillProperties;
+                var prop = template.Properties as ZaldaraSkillProperties;
                 if (info != null)
                 {
                 }
@@ -78,7 +78,7 @@ namespace SyteVio.CustomSkill
         /// <summary>
         /// Same heal as Skill_400111 but with no extra buff.
         /// </summary>
-        protected override int OnHitProcess(TianyuVirtual attacker, TianyuVirtual hitter, CommonAI.Zone.Formula.AttackSource source, GameSkill gs, ref BattleExtraParams battleExtraParms)
+        protected override int OnHitProcess(ZaldaraVirtual attacker, ZaldaraVirtual hitter, CommonAI.Zone.Formula.AttackSource source, GameSkill gs, ref BattleExtraParams battleExtraParms)
         {
             //按最大生命比例为目标回复生命，对鬼魂无效
             if (hitter.mUnit.Info.UType == UnitInfo.UnitType.Ghost)

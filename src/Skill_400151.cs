@@ -10,16 +10,16 @@ namespace SyteVio.CustomSkill
     using CommonAI;
 
 
-    using TianyuCommon.Plugins;
-    using TianyuCommon.Plugins.AStar;
-    using TianyuCommon.Plugins.Filter;
-    using TianyuCommon.Plugins.IMessaging;
-    using TianyuCommon.Plugins.Locate;
-    using TianyuCommon.Plugins.LuaExtend;
-    using TianyuCommon.Plugins.ZoneExtend.EquipSystem;
-    using TianyuCommon.Plugins.GuildSystem;
-    using TianyuCommon.Plugins.TianyuSkillTemplate.Skills;
-    using TianyuCommon.Plugins.ExtraPropList;
+    using ZaldaraCommon.Plugins;
+    using ZaldaraCommon.Plugins.AStar;
+    using ZaldaraCommon.Plugins.Filter;
+    using ZaldaraCommon.Plugins.IMessaging;
+    using ZaldaraCommon.Plugins.Locate;
+    using ZaldaraCommon.Plugins.LuaExtend;
+    using ZaldaraCommon.Plugins.ZoneExtend.EquipSystem;
+    using ZaldaraCommon.Plugins.GuildSystem;
+    using ZaldaraCommon.Plugins.ZaldaraSkillTemplate.Skills;
+    using static ZaldaraCommon.Plugins.ExtraPropList;
     using LuaInterface;
     #endregion
 
@@ -44,7 +44,7 @@ namespace SyteVio.CustomSkill
         /// Runs at skill setup: turns off rage recovery on use of this skill, then looks up the
         /// 99999 passive.
         /// </summary>
-        protected override void OnInit(GameSkill info, TianyuVirtual unit, ref SkillTemplate template)
+        protected override void OnInit(GameSkill info, ZaldaraVirtual unit, ref SkillTemplate template)
         {
             if (unit != null)
             {
@@ -58,7 +58,7 @@ namespace SyteVio.CustomSkill
             {
                 // If Properties is some other type, the cast gives null and rage recovery is left
                 // as configured.
-                var pros = template.Properties as TianyuSkillProperties;
+                var pros = template.Properties as ZaldaraSkillProperties;
                 if (info != null)
                 {
                 }
@@ -89,7 +89,7 @@ namespace SyteVio.CustomSkill
         /// <summary>
         /// ߴԪ
         /// </summary>
-        protected override int OnHitProcess(TianyuVirtual attacker, TianyuVirtual hitter, AttackSource source, GameSkill gs, ref BattleExtraParams battleExtraParms)
+        protected override int OnHitProcess(ZaldaraVirtual attacker, ZaldaraVirtual hitter, AttackSource source, GameSkill gs, ref BattleExtraParams battleExtraParms)
         {
 
             // Uses MaxHP, not the hitter's HP before the hit, and truncates the 5%: MaxHP 1234

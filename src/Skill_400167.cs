@@ -1,6 +1,6 @@
 using CommonAI.Zone.Formula;
 using CommonAI.Zone;
-using ZaldaraCommon.Plugins.ExtraPropList;
+using static ZaldaraCommon.Plugins.ExtraPropList;
 using ZaldaraCommon.Plugins.ZaldaraSkillTemplate.Skills;
 using ZaldaraCommon;
 using CommonLang;

@@ -1,7 +1,7 @@
 using CommonAI.Zone;
-using TianyuCommon.Plugins;
-using TianyuCommon.Plugins.ExtraPropList;
-using TianyuCommon.Plugins.TianyuSkillTemplate.Skills;
+using ZaldaraCommon.Plugins;
+using static ZaldaraCommon.Plugins.ExtraPropList;
+using ZaldaraCommon.Plugins.ZaldaraSkillTemplate.Skills;
 
 namespace SyteVio.CustomSkill
 {
@@ -27,7 +27,7 @@ namespace SyteVio.CustomSkill
             0.500f,0.510f,0.520f,0.530f,0.540f,0.550f,0.560f,0.570f,0.580f,0.590f,
             0.600f,0.610f,0.620f,0.630f,0.640f,0.650f,0.660f,0.670f,0.680f,0.690f
 };
-        protected override void OnInit(GameSkill info, TianyuVirtual unit, ref CommonAI.Zone.SkillTemplate template)
+        protected override void OnInit(GameSkill info, ZaldaraVirtual unit, ref CommonAI.Zone.SkillTemplate template)
         {
             if (unit != null)
             {
@@ -38,7 +38,7 @@ namespace SyteVio.CustomSkill
             }
             if (template != null)
             {
-                var prop = template.Properties as TianyuSkillProperties;
+                var prop = template.Properties as ZaldaraSkillProperties;
                 if (info != null)
                 {
                 }
@@ -78,7 +78,7 @@ namespace SyteVio.CustomSkill
         /// <summary>
         /// Only the coefficient is changed here; the attack values come from the defaults.
         /// </summary>
-        protected override int OnHitProcess(TianyuVirtual attacker, TianyuVirtual hitter, CommonAI.Zone.Formula.AttackSource source, GameSkill gs, ref BattleExtraParams battleExtraParms)
+        protected override int OnHitProcess(ZaldaraVirtual attacker, ZaldaraVirtual hitter, CommonAI.Zone.Formula.AttackSource source, GameSkill gs, ref BattleExtraParams battleExtraParms)
         {
             int skillstep = attacker.MirrorProp.getPropValue(ExtraPropType.ShowStoneID);//技能阶数
             // Tiers of 1 or below use the first entry.

@@ -1,6 +1,6 @@
 using CommonAI.Zone;
-using TianyuCommon.Plugins;
-using TianyuCommon.Plugins.ExtraPropList;
+using ZaldaraCommon.Plugins;
+using static ZaldaraCommon.Plugins.ExtraPropList;
 using SyteVio.DllInit;
 
 namespace SyteVio.CustomSkill
@@ -8,7 +8,7 @@ namespace SyteVio.CustomSkill
     /// <summary>
     /// 飞针：技能的实际攻击力提升（随技能的等级提升）。并附带一次减速（该技能开场发动1次）
     /// </summary>
-    class Skill_500121 : TianyuCommon.Plugins.TianyuSkillTemplate.Skills.UnitSkill
+    class Skill_500121 : ZaldaraCommon.Plugins.ZaldaraSkillTemplate.Skills.UnitSkill
     {
         /// <summary>
         /// 技能标记
@@ -32,7 +32,7 @@ namespace SyteVio.CustomSkill
             0.500f,0.510f,0.520f,0.530f,0.540f,0.550f,0.560f,0.570f,0.580f,0.590f,
             0.600f,0.610f,0.620f,0.630f,0.640f,0.650f,0.660f,0.670f,0.680f,0.690f
 };
-        protected override void OnInit(GameSkill info, TianyuVirtual unit, ref CommonAI.Zone.SkillTemplate template)
+        protected override void OnInit(GameSkill info, ZaldaraVirtual unit, ref CommonAI.Zone.SkillTemplate template)
         {
             if (unit != null)
             {
@@ -43,7 +43,7 @@ namespace SyteVio.CustomSkill
             }
             if (template != null)
             {
-                var prop = template.Properties as TianyuSkillProperties;
+                var prop = template.Properties as ZaldaraSkillProperties;
                 if (info != null)
                 {
                 }
@@ -80,7 +80,7 @@ namespace SyteVio.CustomSkill
             }
         }
 
-        protected override int OnHitProcess(TianyuVirtual attacker, TianyuVirtual hitter, CommonAI.Zone.Formula.AttackSource source, GameSkill gs, ref BattleExtraParams battleExtraParms)
+        protected override int OnHitProcess(ZaldaraVirtual attacker, ZaldaraVirtual hitter, CommonAI.Zone.Formula.AttackSource source, GameSkill gs, ref BattleExtraParams battleExtraParms)
         {
             int skillstep = attacker.MirrorProp.getPropValue(ExtraPropType.ShowStoneID);//技能阶数
             // Tiers of 1 or below clamp to index 0.

@@ -11,7 +11,7 @@ namespace SyteVio.CustomSkill
     /// Skill plugin for id 600201; damage is scaled by the caster's character level, not the skill
     /// level.
     /// </summary>
-    class Skill_600201 : ZaldaraSkillTemplate.Skills.UnitSkill
+    class Skill_600201 : ZaldaraCommon.Plugins.ZaldaraSkillTemplate.Skills.UnitSkill
     {
         public GameSkill bufSkill;
         

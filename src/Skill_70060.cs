@@ -5,7 +5,7 @@ using CommonAI.Zone.Formula;
 using ZaldaraCommon.Plugins.ZaldaraSkillTemplate;
 using ZaldaraCommon.Plugins.Instance;
 using ZaldaraCommon.Plugins;
-using ZaldaraCommon.Plugins.ExtraPropList;
+using static ZaldaraCommon.Plugins.ExtraPropList;
 
 namespace SyteVio.CustomSkill
 {

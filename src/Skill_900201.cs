@@ -1,6 +1,6 @@
 using ZaldaraCommon;
 using ZaldaraCommon.Plugins;
-using ZaldaraCommon.Plugins.ExtraPropList;
+using static ZaldaraCommon.Plugins.ExtraPropList;
 using CommonAI.Zone.Formula;
 using ZaldaraCommon.Plugins.Buffs;
 using CommonLang.Utility;

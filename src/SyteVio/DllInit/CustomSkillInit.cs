@@ -2,7 +2,7 @@ using System.Collections.Concurrent;
 
 using CommonAI.Messages;
 using CommonAI.Zone.Instance;
-using ZaldaraCommon.Plugins.ExtraPropList;
+using static ZaldaraCommon.Plugins.ExtraPropList;
 using ZaldaraCommon.Plugins.Units;
 using ZaldaraCommon.Plugins;
 using ZaldaraCommon.Plugins.ItemList;
