@@ -706,9 +706,8 @@ namespace SyteVio.CustomSkill
         {
             int mag = 1;
             mag = attacker.MirrorProp.getPropValue(ExtraPropType.PhysicalATK);
-            // skill_24020 is indexed by SkillLevel directly, while Coefficient uses SkillLevel -
-            // 1.
-            int bd = DllInit.CustomSkillInit.skill_24020[(int)gs.SkillLevel];
+            // skill_24020 is indexed by SkillLevel - 1, like Coefficient.
+            int bd = DllInit.CustomSkillInit.skill_24020[(int)gs.SkillLevel - 1];
             // Only the coefficient is set here. MagicAtk and PhyAtk keep whatever values
             // battleExtraParms already had.
             battleExtraParms.DamageCoefficient = Coefficient[gs.SkillLevel - 1];
