@@ -431,6 +431,9 @@ namespace ZaldaraCommon.Plugins.ZaldaraSkillTemplate.Skills
         {
         }
 
-        public abstract int GetAbilityID();
+        public virtual int GetAbilityID()
+        {
+            return 0;
+        }
     }
 }
