@@ -155,9 +155,7 @@ namespace CommonAI.Zone.Instance
         {
             public LaunchSkillParam(int targetID, object targetPos, bool flag)
             {
-                TargetID = targetID;
             }
-            public int TargetID { get; private set; }
         }
 
         public InstanceUnit(UnitInfo info)
