@@ -97,8 +97,8 @@ namespace SyteVio.CustomSkill
                 buf.LifeTimeMS = DllInit.CustomSkillInit.Speedupdate(attackspeed, bortherspeed, time);
                 attacker.RegistSendBuff(buf);
             }
-            // This adds buff 52004 by id, not the cached clone whose duration was changed above.
-            hitter.mUnit.addBuff(52004, attacker.mUnit);
+            // This adds the cached clone, so the duration set above is used.
+            hitter.mUnit.addBuff(buf, attacker.mUnit);
             HateSystem hs = hitter.GetHateSystem();
 
             int num = 0;

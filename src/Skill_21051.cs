@@ -97,7 +97,7 @@ namespace SyteVio.CustomSkill
                 buf.LifeTimeMS = DllInit.CustomSkillInit.Speedupdate(attackspeed, bortherspeed, time);
                 attacker.RegistSendBuff(buf);
             }
-            // Unlike 21022 this applies the cached clone itself, so the adjusted duration is used;
+            // Like 21022 this applies the cached clone itself, so the adjusted duration is used;
             // it also runs when the clone is null.
             hitter.mUnit.addBuff(buf, attacker.mUnit);
             return 0;

@@ -13,6 +13,7 @@ namespace SyteVio.Tests
     {
         [Theory]
         [InlineData(21051, 1, 0, ExtraPropType.PropType_EquipAttackSpeed, ExtraPropType.PropType_EquipBrotherSpeed, 52004, 3600, 0)]
+        [InlineData(21022, 1, 0, ExtraPropType.PropType_EquipAttackSpeed, ExtraPropType.PropType_EquipBrotherSpeed, 52004, 3600, 0)]
         [InlineData(23042, 1, 230421, ExtraPropType.BuffAtk, ExtraPropType.DeBuffRes, 52003, 1200, 0)]
         [InlineData(21010, 2, 0, ExtraPropType.STA, ExtraPropType.STA, 51017, 5000, 76)]
         public void ClonedBuffIsSentAndLandsOnTheTarget(int skill, int level, int spell, ExtraPropType attackerStat, ExtraPropType targetStat, int buff, int lifeTimeMS, int buffPer)
