@@ -82,12 +82,12 @@ namespace SyteVio.CustomSkill
         protected override int OnHitProcess(ZaldaraVirtual attacker, ZaldaraVirtual hitter, CommonAI.Zone.Formula.AttackSource source, GameSkill gs, ref BattleExtraParams battleExtraParms)
         {
             int atk = 1;
-            // The starting value of 1 is always overwritten; the DEF stat becomes magic attack.
-            atk = attacker.MirrorProp.getPropValue(ExtraPropType.DEF);//专攻力
+            // The starting value of 1 is always overwritten; the MAGATK stat becomes magic attack.
+            atk = attacker.MirrorProp.getPropValue(ExtraPropType.MAGATK);//专攻力
             battleExtraParms.MagicAtk = atk;
             battleExtraParms.PhyAtk = 0;
 
-            // A fixed 0.15 means a caster with 1000 DEF gets 1000 magic attack at a 0.15
+            // A fixed 0.15 means a caster with 1000 MAGATK gets 1000 magic attack at a 0.15
             // coefficient.
             battleExtraParms.DamageCoefficient = 0.15f; //传说技能
             return 0;

@@ -86,11 +86,11 @@ namespace SyteVio.CustomSkill
         protected override int OnHitProcess(ZaldaraVirtual attacker, ZaldaraVirtual hitter, CommonAI.Zone.Formula.AttackSource source, GameSkill gs, ref BattleExtraParams battleExtraParms)
         {
             //技能伤害：攻击力*系数(攻击力为 搜出练气的方式）
-            int atk = attacker.MirrorProp.getPropValue(ExtraPropType.DEF);//专攻力
-            // The DEF stat is passed on as magic attack and physical attack is zeroed, so damage
-            // scales only with the caster's DEF.
-            battleExtraParms.MagicAtk = atk;
-            battleExtraParms.PhyAtk = 0;
+            int atk = attacker.MirrorProp.getPropValue((ExtraPropType)6);
+            // The attack (mirror property 6) is passed on as physical attack and magic attack is
+            // zeroed, as the skill is physical.
+            battleExtraParms.MagicAtk = 0;
+            battleExtraParms.PhyAtk = atk;
 
 
             int skillstep = attacker.MirrorProp.getPropValue(ExtraPropType.ShowStoneID);//技能阶数

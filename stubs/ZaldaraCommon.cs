@@ -217,7 +217,6 @@ namespace ZaldaraCommon.Plugins
             PAKDmgUP = 36,
             PropType_Atk_All = 37,
             EPT_MyWisdom = 38,
-            DEF = 39,
             Juice = 40,
             Physicamgigdef = 41,
             当前星级 = 42,

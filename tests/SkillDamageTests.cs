@@ -49,6 +49,8 @@ namespace SyteVio.Tests
         [InlineData(23001, ExtraPropType.MagicATK, true, 0.48, 2)]
         [InlineData(331191, ExtraPropType.MgcAtk, true, 1.3, 0)]
         [InlineData(340201, ExtraPropType.extraAcPro, false, 1.75, 0)]
+        [InlineData(240411, ExtraPropType.MAGATK, true, 0.15, 0)]
+        [InlineData(500152, ExtraPropType.PhysicalAttack, false, 0.27, 0)]  // a physical skill
         public void AttackerStatFeedsOneChannel(int skill, ExtraPropType stat, bool magic, double coefficient, int mpGain)
         {
             Battle battle = new Battle();
