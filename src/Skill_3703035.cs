@@ -83,9 +83,9 @@ namespace SyteVio.CustomSkill
             battleExtraParms.DamageCoefficient = 0.75f;
             int dimf = hitter.MirrorProp.getPropValue(ExtraPropType.OppositeMagicAtkAbsoRate);
             int heal = atk - dimf;
-            // A negative difference heals a flat 1000, but exactly zero heals 0. Attack 3000
-            // against 500 heals 2500. Attack 400 against 500 heals 1000.
-            heal = heal < 0 ? 1000 : heal;
+            // A negative difference is clamped to 0. Attack 3000 against 500 heals 2500. Attack
+            // 400 against 500 heals 0.
+            heal = heal < 0 ? 0 : heal;
             // The heal happens on every hit, before any damage result, and the attacker is
             // credited as its source.
             attacker.mUnit.AddHP(heal,attacker.mUnit);

@@ -92,9 +92,9 @@ namespace SyteVio.CustomSkill
         protected override int OnHitProcess(ZaldaraVirtual attacker, ZaldaraVirtual hitter, AttackSource source, GameSkill gs, ref BattleExtraParams battleExtraParms)
         {
 
-            // Uses MaxHP, not the hitter's HP before the hit, and truncates the 5%: MaxHP 1234
+            // Uses the hitter's HP before the hit and truncates the 5%: CurrentHP 1234
             // gives 1234 * 5 / 100 = 61, so CurrentHP becomes 1173.
-            int currentHP = hitter.mUnit.MaxHP;
+            int currentHP = hitter.mUnit.CurrentHP;
             int subHP = currentHP * 5 / 100;
             hitter.mUnit.CurrentHP = currentHP - subHP;
 

@@ -92,9 +92,9 @@ namespace SyteVio.CustomSkill
         protected override int OnHitProcess(ZaldaraVirtual attacker, ZaldaraVirtual hitter, AttackSource source, GameSkill gs, ref BattleExtraParams battleExtraParms)
         {
 
-            // Uses MaxHP, not the hitter's HP before the hit, and truncates the 10%: MaxHP 1234
+            // Uses the hitter's HP before the hit and truncates the 10%: CurrentHP 1234
             // gives 1234 * 10 / 100 = 123, so CurrentHP becomes 1111.
-            int currentHP = hitter.mUnit.MaxHP;
+            int currentHP = hitter.mUnit.CurrentHP;
             int subHP = currentHP * 10 / 100;
             hitter.mUnit.CurrentHP = currentHP - subHP;
 

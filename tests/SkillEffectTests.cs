@@ -96,6 +96,36 @@ namespace SyteVio.Tests
         }
 
         [Theory]
+        [InlineData(400151, 4750)]
+        [InlineData(400152, 4500)]
+        [InlineData(400153, 4750)]
+        [InlineData(400154, 4750)]
+        public void HpLossIsAShareOfTheCurrentHp(int skill, int hp)
+        {
+            Battle battle = new Battle();
+            battle.Target.mUnit.CurrentHP = 5000;
+
+            battle.Hit(skill, 1);
+
+            Assert.Equal(hp, battle.Target.mUnit.CurrentHP);
+        }
+
+        [Theory]
+        [InlineData(3000, 7500)]
+        [InlineData(400, 5000)]             // below the target's absorb the heal is 0
+        public void HealIsTheAttackOverTheTargetsAbsorb(int attack, int hp)
+        {
+            Battle battle = new Battle();
+            Battle.Set(battle.Attacker, ExtraPropType.PhyAtk, attack);
+            Battle.Set(battle.Target, ExtraPropType.OppositeMagicAtkAbsoRate, 500);
+            battle.Attacker.mUnit.CurrentHP = 5000;
+
+            battle.Hit(3703035, 1);
+
+            Assert.Equal(hp, battle.Attacker.mUnit.CurrentHP);
+        }
+
+        [Theory]
         [InlineData(40, (UnitInfo.UnitType)0, false, 1304)]    // (int)(0.098 x 3000) + 10
         [InlineData(0, (UnitInfo.UnitType)0, false, 1070)]     // the tier is clamped to 1
         [InlineData(40, UnitInfo.UnitType.Ghost, false, 1000)]
