@@ -88,7 +88,7 @@ namespace SyteVio.CustomSkill
             {
                 ZaldaraBuffProperties temppostion = buf.Properties as ZaldaraBuffProperties;
                 // Level 5 gives 70 + 4*6 = 94.
-                temppostion.BuffAttributes.BuffPer = (int)(xixue[gs.SkillLevel - 1]);
+                temppostion.BuffAttributes.BuffPer = xixue[gs.SkillLevel - 1];
                 buf.LifeTimeMS = 5000;
                 attacker.RegistSendBuff(buf);
             }

@@ -86,7 +86,7 @@ namespace SyteVio.CustomSkill
             {
                 // The template is cloned once and cached per skill instance, so later hits reuse
                 // and overwrite the same clone.
-                buf = ((InstanceZoneObject)attacker.mUnit).Templates.GetBuff(51026).Clone() as BuffTemplate;
+                buf = attacker.mUnit.Templates.GetBuff(51026).Clone() as BuffTemplate;
             }
             if (buf != null)
             {
@@ -99,7 +99,7 @@ namespace SyteVio.CustomSkill
             }
             if(buf2 == null)
             {
-                buf2 = ((InstanceZoneObject)attacker.mUnit).Templates.GetBuff(51017).Clone() as BuffTemplate;
+                buf2 = attacker.mUnit.Templates.GetBuff(51017).Clone() as BuffTemplate;
             }
             if(buf2 != null)
             {

@@ -85,7 +85,7 @@ namespace SyteVio.CustomSkill
             {
                 // The template is cloned once per skill instance and cached; each hit overwrites
                 // its duration.
-                buf = ((InstanceZoneObject)attacker.mUnit).Templates.GetBuff(52004).Clone() as BuffTemplate;
+                buf = attacker.mUnit.Templates.GetBuff(52004).Clone() as BuffTemplate;
             }
             if(buf != null)
             {

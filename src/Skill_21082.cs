@@ -64,7 +64,7 @@ namespace SyteVio.CustomSkill {
             {
                 // The clone keeps per-skill changes to BuffPer and lifetime off the shared
                 // template.
-                buf1 = (BuffTemplate)((InstanceZoneObject)attacker.mUnit).Templates.GetBuff(52016).Clone();
+                buf1 = (BuffTemplate)attacker.mUnit.Templates.GetBuff(52016).Clone();
             }
 
             if( buf1 != null )
@@ -81,7 +81,7 @@ namespace SyteVio.CustomSkill {
 
             if( buf2 == null)
             {
-                buf2 = (BuffTemplate)((InstanceZoneObject)attacker.mUnit).Templates.GetBuff(52017).Clone();
+                buf2 = (BuffTemplate)attacker.mUnit.Templates.GetBuff(52017).Clone();
             }
 
             if( buf2 != null)

@@ -59,7 +59,7 @@ namespace SyteVio.CustomSkill {
         protected override int OnHitProcess(ZaldaraVirtual attacker, ZaldaraVirtual hitter, AttackSource source, GameSkill gs, ref ZaldaraCommon.Plugins.BattleExtraParams battleExtraParms) {
 
             if( buf1 == null) {
-                buf1 = (BuffTemplate)((InstanceZoneObject)attacker.mUnit).Templates.GetBuff(51019).Clone();
+                buf1 = (BuffTemplate)attacker.mUnit.Templates.GetBuff(51019).Clone();
             }
 
             if( buf1 != null ) {
@@ -71,7 +71,7 @@ namespace SyteVio.CustomSkill {
             }
 
             if( buf3 == null) {
-                buf3 = (BuffTemplate)((InstanceZoneObject)attacker.mUnit).Templates.GetBuff(51029).Clone();
+                buf3 = (BuffTemplate)attacker.mUnit.Templates.GetBuff(51029).Clone();
             }
 
             if( buf3 != null ) {
@@ -82,7 +82,7 @@ namespace SyteVio.CustomSkill {
             }
 
             if( buf2 == null) {
-                buf2 = (BuffTemplate)((InstanceZoneObject)attacker.mUnit).Templates.GetBuff(51015).Clone();
+                buf2 = (BuffTemplate)attacker.mUnit.Templates.GetBuff(51015).Clone();
             }
 
             if( buf2 != null ) {

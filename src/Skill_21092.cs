@@ -89,7 +89,7 @@ namespace SyteVio.CustomSkill
             {
                 // The template is cloned once and kept in a field. Later hits reuse and overwrite
                 // the same clone, so edits never touch the shared template.
-                buf1 = (BuffTemplate)((InstanceZoneObject)attacker.mUnit).Templates.GetBuff(51019).Clone();//实现方式是修改Buff的属性
+                buf1 = (BuffTemplate)attacker.mUnit.Templates.GetBuff(51019).Clone();//实现方式是修改Buff的属性
 
             }
             if (buf1 != null)
@@ -106,7 +106,7 @@ namespace SyteVio.CustomSkill
             //3,增加战意
             if (buf3 == null)
             {
-                buf3 = (BuffTemplate)((InstanceZoneObject)attacker.mUnit).Templates.GetBuff(51029).Clone();
+                buf3 = (BuffTemplate)attacker.mUnit.Templates.GetBuff(51029).Clone();
             }
             if (buf3 != null)
             {
@@ -120,7 +120,7 @@ namespace SyteVio.CustomSkill
             //4，增加护盾
             if (buf2 == null)
             {
-                buf2 = (BuffTemplate)((InstanceZoneObject)attacker.mUnit).Templates.GetBuff(51015).Clone();
+                buf2 = (BuffTemplate)attacker.mUnit.Templates.GetBuff(51015).Clone();
             }
             if (buf2 != null)
             {

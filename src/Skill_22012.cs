@@ -86,7 +86,7 @@ namespace SyteVio.CustomSkill
             {
                 // The clone is cached per skill instance, so each hit overwrites LifeTimeMS on
                 // that same clone.
-                buf = (BuffTemplate)((InstanceZoneObject)attacker.mUnit).Templates.GetBuff(52004).Clone();//昏迷控制
+                buf = (BuffTemplate)attacker.mUnit.Templates.GetBuff(52004).Clone();//昏迷控制
             }
             if (buf != null)
             {

@@ -90,7 +90,7 @@ namespace SyteVio.CustomSkill
             {
                 // The clone is cached, and its hit attack coefficient is overwritten below on
                 // every hit.
-                buf = (BuffTemplate)((InstanceZoneObject)attacker.mUnit).Templates.GetBuff(10023).Clone();//光系控制接受全伤加成
+                buf = (BuffTemplate)attacker.mUnit.Templates.GetBuff(10023).Clone();//光系控制接受全伤加成
             }
             if (buf != null)
             {

@@ -91,7 +91,7 @@ namespace SyteVio.CustomSkill
             // Kill heal is 6% of the attacker's HP at hit time, truncated; 1000 HP gives 60.
             battleExtraParms.KillRecoverHP = (int)(0.06f * nn);
             //数据共享
-            InstanceUnit.BuffState lifeshareState = (attacker.mUnit.GetBuffByID(51004) as InstanceUnit.BuffState);
+            InstanceUnit.BuffState lifeshareState = attacker.mUnit.GetBuffByID(51004);
             if (lifeshareState != null)
             {
                 int n = attacker.mUnit.CurrentHP;
@@ -100,7 +100,7 @@ namespace SyteVio.CustomSkill
                 battleExtraParms.KillRecoverHP = (int)(0.12f * n);
             }
             //约定
-            InstanceUnit.BuffState agreementState = (hitter.mUnit.GetBuffByID(52012) as InstanceUnit.BuffState);
+            InstanceUnit.BuffState agreementState = hitter.mUnit.GetBuffByID(52012);
             if (agreementState != null)
             {
                 // With buff 52012 on the target, its HP is set straight to zero, and then the

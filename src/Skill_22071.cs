@@ -91,7 +91,7 @@ namespace SyteVio.CustomSkill
 
             // Buff 10005 is the same ID that 22072, 22090 and 22091 put on targets, so these
             // skills combine.
-            InstanceUnit.BuffState buffState = hitter.mUnit.GetBuffByID(10005) as InstanceUnit.BuffState;
+            InstanceUnit.BuffState buffState = hitter.mUnit.GetBuffByID(10005);
 
             // The mana transfer needs all three conditions: the buff, spell 220711 and a skill
             // object.

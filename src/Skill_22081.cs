@@ -88,7 +88,7 @@ namespace SyteVio.CustomSkill
             {
                 // The buff is cloned so that edits to its values do not change the shared template
                 // 51009.
-                this.buf = ((InstanceZoneObject)attacker.mUnit).Templates.GetBuff(51009).Clone() as BuffTemplate;
+                this.buf = attacker.mUnit.Templates.GetBuff(51009).Clone() as BuffTemplate;
                 
             }
             if (this.buf != null)

@@ -82,7 +82,7 @@ namespace SyteVio.CustomSkill
             if (this.buf == null)
             {
                 // The clone is made once and kept, so the 51028 template itself stays unedited.
-                this.buf = ((InstanceZoneObject)attacker.mUnit).Templates.GetBuff(51028).Clone() as BuffTemplate;
+                this.buf = attacker.mUnit.Templates.GetBuff(51028).Clone() as BuffTemplate;
             }
             if (this.buf != null)
             {

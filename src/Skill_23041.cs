@@ -83,7 +83,7 @@ namespace SyteVio.CustomSkill
             // The template is cloned once and cached on this instance, so later hits reuse and
             // mutate the same object.
             if (buf == null)
-                buf = ((InstanceZoneObject)attacker.mUnit).Templates.GetBuff(51024).Clone() as BuffTemplate;
+                buf = attacker.mUnit.Templates.GetBuff(51024).Clone() as BuffTemplate;
 
             if (buf != null)
             {
@@ -96,7 +96,7 @@ namespace SyteVio.CustomSkill
             }
 
             if (buf1 == null)
-                buf1 = ((InstanceZoneObject)attacker.mUnit).Templates.GetBuff(51006).Clone() as BuffTemplate;
+                buf1 = attacker.mUnit.Templates.GetBuff(51006).Clone() as BuffTemplate;
 
             if (buf1 != null)
             {

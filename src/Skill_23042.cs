@@ -75,7 +75,7 @@ namespace SyteVio.CustomSkill
 
             // Cached clone; ShieldHP and the lifetime are rewritten on each hit before use.
             if (buf == null)
-                buf = ((InstanceZoneObject)attacker.mUnit).Templates.GetBuff(51025).Clone() as BuffTemplate;
+                buf = attacker.mUnit.Templates.GetBuff(51025).Clone() as BuffTemplate;
 
             if (buf != null)
             {
@@ -88,7 +88,7 @@ namespace SyteVio.CustomSkill
 
 
             if (buf1 == null)
-                buf1 = ((InstanceZoneObject)attacker.mUnit).Templates.GetBuff(52003).Clone() as BuffTemplate;
+                buf1 = attacker.mUnit.Templates.GetBuff(52003).Clone() as BuffTemplate;
 
             if (buf1 != null)
             {

@@ -105,7 +105,7 @@ namespace SyteVio.CustomSkill
             // never touch the shared template, and later hits reuse the same clone.
             if (buf == null)
             {
-                buf = (attacker.mUnit as InstanceZoneObject).Templates.GetBuff(52006).Clone() as BuffTemplate;
+                buf = attacker.mUnit.Templates.GetBuff(52006).Clone() as BuffTemplate;
             }
             if (buf != null)
             {
@@ -122,7 +122,7 @@ namespace SyteVio.CustomSkill
             // sent.
             if (buf1 == null)
             {
-                buf1 = (attacker.mUnit as InstanceZoneObject).Templates.GetBuff(52006).Clone() as BuffTemplate;
+                buf1 = attacker.mUnit.Templates.GetBuff(52006).Clone() as BuffTemplate;
             }
             if (buf1 != null)
             {

@@ -98,7 +98,7 @@ namespace SyteVio.CustomSkill
             {
                 // One cached clone of template 52003 per skill instance, so the shared template is
                 // never modified.
-                buf = (attacker.mUnit as InstanceZoneObject).Templates.GetBuff(52003).Clone() as BuffTemplate;
+                buf = attacker.mUnit.Templates.GetBuff(52003).Clone() as BuffTemplate;
             }
             if (buf != null)
             {

@@ -96,7 +96,7 @@ namespace SyteVio.CustomSkill
             // untouched.
             if (buf == null)
             {
-                buf = (attacker.mUnit as InstanceZoneObject).Templates.GetBuff(52003).Clone() as BuffTemplate;
+                buf = attacker.mUnit.Templates.GetBuff(52003).Clone() as BuffTemplate;
             }
             if (buf != null)
             {

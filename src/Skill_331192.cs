@@ -75,7 +75,7 @@ namespace SyteVio.CustomSkill
             int _magicAtk = 1;
             // The starting value of 1 is always overwritten here. The property value is cast to
             // int, so any fraction is dropped.
-            _magicAtk = (int)(attacker.MirrorProp.getPropValue(ZaldaraCommon.Plugins.ExtraPropList.ExtraPropType.MgcAtk));
+            _magicAtk = attacker.MirrorProp.getPropValue(ZaldaraCommon.Plugins.ExtraPropList.ExtraPropType.MgcAtk);
             battleExtraParms.MagicAtk = _magicAtk;
             // Zeroing physical attack leaves magic attack as the only attack input.
             battleExtraParms.PhyAtk = 0;

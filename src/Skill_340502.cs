@@ -79,9 +79,8 @@ namespace SyteVio.CustomSkill
             //眩晕buff
             if (buf == null)
             {
-                // Built only while buf is null; the attacker's unit is cast to InstanceZoneObject
-                // to reach Templates.
-                buf = (BuffTemplate)((CommonAI.Zone.Instance.InstanceZoneObject)attacker.mUnit).Templates.GetBuff(52003).Clone();
+                // Built only while buf is null.
+                buf = (BuffTemplate)attacker.mUnit.Templates.GetBuff(52003).Clone();
             }
             if (buf != null)
             {
@@ -94,7 +93,7 @@ namespace SyteVio.CustomSkill
                 int SudoneTime = 3000;
                 // The result is truncated to whole milliseconds and replaces the length set by the
                 // previous hit on the same buf.
-                buf.LifeTimeMS = (int)(DllInit.CustomSkillInit.Dizzyupdate(Spell,Snelligence_Caster,SudoneTime));
+                buf.LifeTimeMS = DllInit.CustomSkillInit.Dizzyupdate(Spell,Snelligence_Caster,SudoneTime);
 
                 attacker.RegistSendBuff(buf);
             }

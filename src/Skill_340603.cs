@@ -85,7 +85,7 @@ namespace SyteVio.CustomSkill
             // hits, so the shared template is not edited.
             if (buf == null)
             {
-                buf= (BuffTemplate)((InstanceZoneObject)attacker.mUnit).Templates.GetBuff(52003).Clone();
+                buf= (BuffTemplate)attacker.mUnit.Templates.GetBuff(52003).Clone();
             }
             if (buf != null)
             {

@@ -77,7 +77,7 @@ namespace SyteVio.CustomSkill
             if (buf == null)
             {
                 // Cloned so the lifetime change below does not alter the shared template.
-                buf = ((InstanceZoneObject)attacker.mUnit).Templates.GetBuff(52003).Clone() as BuffTemplate;
+                buf = attacker.mUnit.Templates.GetBuff(52003).Clone() as BuffTemplate;
             }
             {
                 if (buf != null)

@@ -79,7 +79,7 @@ namespace SyteVio.CustomSkill
             int HitterMaxHP = 1000000;
 
             // Each hit adds 1,000,000 threat toward the attacker in the hitter's hate system.
-            hitter.GetHateSystem().OnHitted(attacker.mUnit, source, (int)(HitterMaxHP));
+            hitter.GetHateSystem().OnHitted(attacker.mUnit, source, HitterMaxHP);
             return 0;
         }
 

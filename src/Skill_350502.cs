@@ -75,7 +75,7 @@ namespace SyteVio.CustomSkill
             if (buf == null)
             {
                 buf =
-                    (BuffTemplate)((InstanceZoneObject)attacker.mUnit).Templates.GetBuff(52003).Clone();
+                    (BuffTemplate)attacker.mUnit.Templates.GetBuff(52003).Clone();
             }
             if(buf!=null)
             {

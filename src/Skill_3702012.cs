@@ -87,7 +87,7 @@ namespace SyteVio.CustomSkill
             // Only the first hit clones the buff. Later hits reuse the same object.
             if (buf == null)
             {
-                buf = (attacker.mUnit as InstanceZoneObject).Templates.GetBuff(52003).Clone() as BuffTemplate;
+                buf = attacker.mUnit.Templates.GetBuff(52003).Clone() as BuffTemplate;
             }
             if (buf!=null)
             {

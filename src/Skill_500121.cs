@@ -105,7 +105,7 @@ namespace SyteVio.CustomSkill
                 int freezetime = 1000;
                 // Every hit recomputes the lifetime from the caster's SPD and the target's SPDDEF,
                 // starting from a 1000 ms base.
-                buf.LifeTimeMS = (int)CustomSkillInit.Speedupdate(myspeed, hitspeed, freezetime);//刷新buff时间
+                buf.LifeTimeMS = CustomSkillInit.Speedupdate(myspeed, hitspeed, freezetime);//刷新buff时间
                 attacker.RegistSendBuff(buf);
             }
             // The same cached template instance is applied on every hit.

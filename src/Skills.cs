@@ -29,7 +29,7 @@ namespace SyteVio.CustomSkill
             {
                 if (unit != null)
                 {
-                    ZaldaraUnitProperties p = unit.mProp as ZaldaraUnitProperties;
+                    ZaldaraUnitProperties p = unit.mProp;
                 }
                 if (template != null)
                 {
@@ -87,7 +87,7 @@ namespace SyteVio.CustomSkill
         {
             if (unit != null)
             {
-                ZaldaraUnitProperties p = unit.mProp as ZaldaraUnitProperties;
+                ZaldaraUnitProperties p = unit.mProp;
             }
             if (template != null)
             {
@@ -140,7 +140,7 @@ namespace SyteVio.CustomSkill
         {
             if (unit != null)
             {
-                ZaldaraUnitProperties p = unit.mProp as ZaldaraUnitProperties;
+                ZaldaraUnitProperties p = unit.mProp;
             }
             if (template != null)
             {
@@ -240,7 +240,7 @@ namespace SyteVio.CustomSkill
         {
             if (unit != null)
             {
-                ZaldaraUnitProperties p = unit.mProp as ZaldaraUnitProperties;
+                ZaldaraUnitProperties p = unit.mProp;
             }
             if (template != null)
             {
@@ -326,7 +326,7 @@ namespace SyteVio.CustomSkill
         {
             if (unit != null)
             {
-                ZaldaraUnitProperties p = unit.mProp as ZaldaraUnitProperties;
+                ZaldaraUnitProperties p = unit.mProp;
             }
             if (template != null)
             {
@@ -416,7 +416,7 @@ namespace SyteVio.CustomSkill
         {
             if (unit != null)
             {
-                ZaldaraUnitProperties p = unit.mProp as ZaldaraUnitProperties;
+                ZaldaraUnitProperties p = unit.mProp;
             }
             if (template != null)
             {
@@ -498,7 +498,7 @@ namespace SyteVio.CustomSkill
         {
             if (unit != null)
             {
-                ZaldaraUnitProperties p = unit.mProp as ZaldaraUnitProperties;
+                ZaldaraUnitProperties p = unit.mProp;
             }
             if (template != null)
             {
@@ -551,7 +551,7 @@ namespace SyteVio.CustomSkill
         {
             if (unit != null)
             {
-                ZaldaraUnitProperties p = unit.mProp as ZaldaraUnitProperties;
+                ZaldaraUnitProperties p = unit.mProp;
             }
             if (template != null)
             {
@@ -609,7 +609,7 @@ namespace SyteVio.CustomSkill
         {
             if (unit != null)
             {
-                ZaldaraUnitProperties p = unit.mProp as ZaldaraUnitProperties;
+                ZaldaraUnitProperties p = unit.mProp;
             }
             if (template != null)
             {
@@ -667,7 +667,7 @@ namespace SyteVio.CustomSkill
         {
             if (unit != null)
             {
-                ZaldaraUnitProperties p = unit.mProp as ZaldaraUnitProperties;
+                ZaldaraUnitProperties p = unit.mProp;
             }
             if (template != null)
             {
@@ -707,7 +707,7 @@ namespace SyteVio.CustomSkill
             int mag = 1;
             mag = attacker.MirrorProp.getPropValue(ExtraPropType.PhysicalATK);
             // skill_24020 is indexed by SkillLevel - 1, like Coefficient.
-            int bd = DllInit.CustomSkillInit.skill_24020[(int)gs.SkillLevel - 1];
+            int bd = DllInit.CustomSkillInit.skill_24020[gs.SkillLevel - 1];
             // Only the coefficient is set here. MagicAtk and PhyAtk keep whatever values
             // battleExtraParms already had.
             battleExtraParms.DamageCoefficient = Coefficient[gs.SkillLevel - 1];
@@ -728,7 +728,7 @@ namespace SyteVio.CustomSkill
         {
             if (unit != null)
             {
-                ZaldaraUnitProperties p = unit.mProp as ZaldaraUnitProperties;
+                ZaldaraUnitProperties p = unit.mProp;
             }
             if (template != null)
             {
