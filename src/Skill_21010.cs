@@ -83,9 +83,9 @@ namespace SyteVio.CustomSkill
             }
             if (buf != null)
             {
-                ZaldaraBuffProperties temppostion = buf.Properties as ZaldaraBuffProperties;
+                ZaldaraBuffProperties buffProp = buf.Properties as ZaldaraBuffProperties;
                 // Indexed by gs.SkillLevel rather than the stone tier, so level 1 maps to 70.
-                temppostion.BuffAttributes.BuffPer = xixue[gs.SkillLevel - 1];
+                buffProp.BuffAttributes.BuffPer = xixue[gs.SkillLevel - 1];
                 // The lifetime is always a fixed 5 seconds and does not scale with speed.
                 buf.LifeTimeMS = 5000;
                 attacker.RegistSendBuff(buf);

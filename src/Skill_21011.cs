@@ -86,9 +86,9 @@ namespace SyteVio.CustomSkill
             }
             if (buf != null)
             {
-                ZaldaraBuffProperties temppostion = buf.Properties as ZaldaraBuffProperties;
+                ZaldaraBuffProperties buffProp = buf.Properties as ZaldaraBuffProperties;
                 // Level 5 gives 70 + 4*6 = 94.
-                temppostion.BuffAttributes.BuffPer = xixue[gs.SkillLevel - 1];
+                buffProp.BuffAttributes.BuffPer = xixue[gs.SkillLevel - 1];
                 buf.LifeTimeMS = 5000;
                 attacker.RegistSendBuff(buf);
             }

@@ -83,7 +83,6 @@ namespace SyteVio.CustomSkill
 
             HateSystem hs = hitter.GetHateSystem();
 
-            int num = 0;
             int maxVal = 0;
             List<HateSystem.HateInfo> lhi = new List<HateSystem.HateInfo>();
             hs.GetHateList(lhi);
@@ -91,10 +90,7 @@ namespace SyteVio.CustomSkill
             // leaves maxVal at 0.
             foreach (HateSystem.HateInfo hi in lhi)
             {
-                if (num == 0) //仇恨值第一的玩家的仇恨值
-                {
-                    maxVal = hi.HateValue;
-                }
+                maxVal = hi.HateValue; //仇恨值第一的玩家的仇恨值
                 break;
             }
             // With 500 physical attack and a top threat of 2000, the threat added is 1500 + 2000 =

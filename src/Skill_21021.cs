@@ -79,17 +79,13 @@ namespace SyteVio.CustomSkill
             battleExtraParms.DamageCoefficient = Coefficient[gs.SkillLevel - 1] * 1.6f;
             HateSystem hs = hitter.GetHateSystem();
 
-            int num = 0;
             int maxVal = 0;
             List<HateSystem.HateInfo> lhi = new List<HateSystem.HateInfo>();
             hs.GetHateList(lhi);
             // Only the first entry of the hate list is read; an empty list leaves maxVal at 0.
             foreach (HateSystem.HateInfo hi in lhi)
             {
-                if (num == 0) //仇恨值第一的玩家的仇恨值
-                {
-                    maxVal = hi.HateValue;
-                }
+                maxVal = hi.HateValue; //仇恨值第一的玩家的仇恨值
                 break;
             }
             // With 500 physical attack and a top threat of 2000, the threat added is 5000 + 2000 =

@@ -90,28 +90,24 @@ namespace SyteVio.CustomSkill
             if(buf != null)
             {
                 int attackspeed = attacker.MirrorProp.getPropValue(ExtraPropList.ExtraPropType.PropType_EquipAttackSpeed);
-                int bortherspeed = hitter.MirrorProp.getPropValue(ExtraPropList.ExtraPropType.PropType_EquipBrotherSpeed);
+                int brotherspeed = hitter.MirrorProp.getPropValue(ExtraPropList.ExtraPropType.PropType_EquipBrotherSpeed);
                 int time = 3000;
                 // Base duration is 3000 ms, adjusted from the attacker's attack speed and the
                 // target's speed stat before the buff is sent.
-                buf.LifeTimeMS = DllInit.CustomSkillInit.Speedupdate(attackspeed, bortherspeed, time);
+                buf.LifeTimeMS = DllInit.CustomSkillInit.Speedupdate(attackspeed, brotherspeed, time);
                 attacker.RegistSendBuff(buf);
             }
             // This adds the cached clone, so the duration set above is used.
             hitter.mUnit.addBuff(buf, attacker.mUnit);
             HateSystem hs = hitter.GetHateSystem();
 
-            int num = 0;
             int maxVal = 0;
             List<HateSystem.HateInfo> lhi = new List<HateSystem.HateInfo>();
             hs.GetHateList(lhi);
             // Only the first hate entry is read; an empty list leaves maxVal at 0.
             foreach (HateSystem.HateInfo hi in lhi)
             {
-                if (num == 0) //仇恨值第一的玩家的仇恨值
-                {
-                    maxVal = hi.HateValue;
-                }
+                maxVal = hi.HateValue; //仇恨值第一的玩家的仇恨值
                 break;
             }
             // With 500 physical attack and a top threat of 2000, the threat added is 5000 + 2000 =

@@ -90,11 +90,11 @@ namespace SyteVio.CustomSkill
             if(buf != null)
             {
                 int attackspeed = attacker.MirrorProp.getPropValue(ExtraPropList.ExtraPropType.PropType_EquipAttackSpeed);
-                int bortherspeed = hitter.MirrorProp.getPropValue(ExtraPropList.ExtraPropType.PropType_EquipBrotherSpeed);
+                int brotherspeed = hitter.MirrorProp.getPropValue(ExtraPropList.ExtraPropType.PropType_EquipBrotherSpeed);
                 int time = 3000;
                 // Base duration is 3000 ms, adjusted from the attacker's attack speed and the
                 // target's speed stat.
-                buf.LifeTimeMS = DllInit.CustomSkillInit.Speedupdate(attackspeed, bortherspeed, time);
+                buf.LifeTimeMS = DllInit.CustomSkillInit.Speedupdate(attackspeed, brotherspeed, time);
                 attacker.RegistSendBuff(buf);
             }
             // Like 21022 this applies the cached clone itself, so the adjusted duration is used;

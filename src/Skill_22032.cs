@@ -87,17 +87,17 @@ namespace SyteVio.CustomSkill
             // with 200 wisdom gives 30 + 200 = 230.
             attackprop.AttackSkillAttributes.SkillAtk = SkillDamage[gs.SkillLevel - 1] + damage;
             //恢复
-            int nn = attacker.mUnit.CurrentHP;
+            int attackerHP = attacker.mUnit.CurrentHP;
             // Kill heal is 6% of the attacker's HP at hit time, truncated; 1000 HP gives 60.
-            battleExtraParms.KillRecoverHP = (int)(0.06f * nn);
+            battleExtraParms.KillRecoverHP = (int)(0.06f * attackerHP);
             //数据共享
             InstanceUnit.BuffState lifeshareState = attacker.mUnit.GetBuffByID(51004);
             if (lifeshareState != null)
             {
-                int n = attacker.mUnit.CurrentHP;
+                int lifeshareHP = attacker.mUnit.CurrentHP;
                 // This overwrites the 6% value rather than adding to it, so with buff 51004 the
                 // heal is 12%, for example 120 from 1000 HP.
-                battleExtraParms.KillRecoverHP = (int)(0.12f * n);
+                battleExtraParms.KillRecoverHP = (int)(0.12f * lifeshareHP);
             }
             //约定
             InstanceUnit.BuffState agreementState = hitter.mUnit.GetBuffByID(52012);

@@ -84,9 +84,9 @@ namespace SyteVio.CustomSkill
             // can roll the same number.
             Random ra = new Random();
             // The upper bound is exclusive, so the roll is 1 to 99.
-            int nnn = ra.Next(1, 100);
+            int roll = ra.Next(1, 100);
             // 25 of the 99 values, 75 to 99, pass, so the chance is about 25.3%.
-            if (nnn >= 75)
+            if (roll >= 75)
             {
                 hitter.mUnit.addBuff(10005, attacker.mUnit, false);
             }

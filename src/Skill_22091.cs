@@ -84,9 +84,9 @@ namespace SyteVio.CustomSkill
 
             // A new Random each hit means hits close together can get the same roll.
             Random ra = new Random();
-            int nnn = ra.Next(1, 100);
+            int roll = ra.Next(1, 100);
             // The roll is 1 to 99, so 25 of 99 values, about 25.3%, add buff 10005.
-            if (nnn >= 75)
+            if (roll >= 75)
             {
                 hitter.mUnit.addBuff(10005, attacker.mUnit, false);
             }

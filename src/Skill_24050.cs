@@ -111,32 +111,32 @@ namespace SyteVio.CustomSkill
             int acc = owner.MirrorProp.getPropValue(ExtraPropList.ExtraPropType.Accuracy);
             int dodge = owner.MirrorProp.getPropValue(ExtraPropList.ExtraPropType.Dodge);
           
-            ZaldaraUnitProperties csumoon=  summonInfo.Properties as ZaldaraUnitProperties;
-            var maex = csumoon.ServerData.Prop.getPropList(ExtraPropList.ExtraPropType.MagicAttack);
+            ZaldaraUnitProperties summonProp=  summonInfo.Properties as ZaldaraUnitProperties;
+            var maex = summonProp.ServerData.Prop.getPropList(ExtraPropList.ExtraPropType.MagicAttack);
             maex.BasicValue=ma;
-            var paex = csumoon.ServerData.Prop.getPropList(ExtraPropList.ExtraPropType.PhysicalAttack);
+            var paex = summonProp.ServerData.Prop.getPropList(ExtraPropList.ExtraPropType.PhysicalAttack);
             paex.BasicValue=pa;
-            var maxhpex = csumoon.ServerData.Prop.getPropList(ExtraPropList.ExtraPropType.HpMax);
+            var maxhpex = summonProp.ServerData.Prop.getPropList(ExtraPropList.ExtraPropType.HpMax);
             // The summon gets 20 percent of the owner's max HP, integer division, e.g. 12345 gives
             // 2469. The multiply happens first, so a max HP above about 107 million overflows int.
             maxhpex.BasicValue=maxhp *20/100;
-            var hpex = csumoon.ServerData.Prop.getPropList(ExtraPropList.ExtraPropType.Hp);
+            var hpex = summonProp.ServerData.Prop.getPropList(ExtraPropList.ExtraPropType.Hp);
             // Current HP is set to the same value so the summon starts at full health.
             hpex.BasicValue=maxhp *20/100;
-            var spmaxex = csumoon.ServerData.Prop.getPropList(ExtraPropList.ExtraPropType.SpMax);
+            var spmaxex = summonProp.ServerData.Prop.getPropList(ExtraPropList.ExtraPropType.SpMax);
             spmaxex.BasicValue=spmax;
-            var hphpex = csumoon.ServerData.Prop.getPropList(ExtraPropList.ExtraPropType.Physicamgigdef);
+            var hphpex = summonProp.ServerData.Prop.getPropList(ExtraPropList.ExtraPropType.Physicamgigdef);
             hphpex.BasicValue=phy;
-           var Skill_Level = csumoon.ServerData.Prop.getPropList(ExtraPropList.ExtraPropType.SkillLevel);
+           var Skill_Level = summonProp.ServerData.Prop.getPropList(ExtraPropList.ExtraPropType.SkillLevel);
            // Stores this skill's level on the summon.
            Skill_Level.BasicValue=gs.SkillLevel;
-            var pie = csumoon.ServerData.Prop.getPropList(ExtraPropList.ExtraPropType.MagicDefense);
+            var pie = summonProp.ServerData.Prop.getPropList(ExtraPropList.ExtraPropType.MagicDefense);
             pie.BasicValue=mip;
-            var pip1 = csumoon.ServerData.Prop.getPropList(ExtraPropList.ExtraPropType.PhysicalDefense);
+            var pip1 = summonProp.ServerData.Prop.getPropList(ExtraPropList.ExtraPropType.PhysicalDefense);
             pip1.BasicValue=pip;
-            var accex = csumoon.ServerData.Prop.getPropList(ExtraPropList.ExtraPropType.Accuracy);
+            var accex = summonProp.ServerData.Prop.getPropList(ExtraPropList.ExtraPropType.Accuracy);
             accex.BasicValue=acc;
-            var dodgeex = csumoon.ServerData.Prop.getPropList(ExtraPropList.ExtraPropType.Dodge);
+            var dodgeex = summonProp.ServerData.Prop.getPropList(ExtraPropList.ExtraPropType.Dodge);
             dodgeex.BasicValue=dodge;
             return true;
         }

@@ -87,13 +87,13 @@ namespace SyteVio.CustomSkill
                 int Spell = attacker.MirrorProp.getPropValue(ExtraPropType.SpellPower);
                 // Read from the hit unit, so the stun length weighs the caster's spell power
                 // against the target's Intelligence.
-                int Snelligence_Caster = hitter.MirrorProp.getPropValue(ExtraPropType.Intelligence);
+                int Intelligence_Hitter = hitter.MirrorProp.getPropValue(ExtraPropType.Intelligence);
 
                 // Base stun length in milliseconds, passed to Dizzyupdate along with both stats.
-                int SudoneTime = 3000;
+                int DizzyTime = 3000;
                 // The result is truncated to whole milliseconds and replaces the length set by the
                 // previous hit on the same buf.
-                buf.LifeTimeMS = DllInit.CustomSkillInit.Dizzyupdate(Spell,Snelligence_Caster,SudoneTime);
+                buf.LifeTimeMS = DllInit.CustomSkillInit.Dizzyupdate(Spell,Intelligence_Hitter,DizzyTime);
 
                 attacker.RegistSendBuff(buf);
             }

@@ -76,8 +76,8 @@ namespace SyteVio.CustomSkill {
 
                         // Mana 500 becomes (int)(0.2 × 500) = 100, so the target keeps 20% and
                         // loses 80%. Each hit cuts it again.
-                        int tXueJian = hitter.mUnit.CurrentMP;
-                        hitter.mUnit.CurrentMP = (int)(0.2f * tXueJian);
+                        int currentMP = hitter.mUnit.CurrentMP;
+                        hitter.mUnit.CurrentMP = (int)(0.2f * currentMP);
 
                         // The mana cut happens before this coefficient is set, and both happen
                         // only when gs is not null.

@@ -45,9 +45,9 @@ namespace SyteVio.CustomSkill
         {
             // MagicAtk is used as PhyAtk, for example 800 MagicAtk gives 800 x 1.75 = 1400 before
             // defence.
-            int num = attacker.MirrorProp.getPropValue(ExtraPropList.ExtraPropType.MagicAtk);
+            int magicAtk = attacker.MirrorProp.getPropValue(ExtraPropList.ExtraPropType.MagicAtk);
             battleExtraParms.MagicAtk = 0;
-            battleExtraParms.PhyAtk = num;
+            battleExtraParms.PhyAtk = magicAtk;
             battleExtraParms.DamageCoefficient = 1.75f;
             return 0;
         }

@@ -41,9 +41,9 @@ namespace SyteVio.CustomSkill
         protected override int OnHitProcess(ZaldaraVirtual attacker, ZaldaraVirtual hitter, AttackSource source, GameSkill gs, ref BattleExtraParams battleExtraParms)
         {
             // This default 19.5 applies only if no branch below overrides it.
-            int num = attacker.MirrorProp.getPropValue(ExtraPropList.ExtraPropType.MagicAtk);
+            int magicAtk = attacker.MirrorProp.getPropValue(ExtraPropList.ExtraPropType.MagicAtk);
             battleExtraParms.MagicAtk = 0;
-            battleExtraParms.PhyAtk = num;
+            battleExtraParms.PhyAtk = magicAtk;
             battleExtraParms.DamageCoefficient = 19.5f;
             int force = attacker.mUnit.Force;
             // These templates are killed outright. Removing the projectile and killing happen only

@@ -45,9 +45,9 @@ namespace SyteVio.CustomSkill
         {
             // The MagicAtk value is used as PhyAtk, and MagicAtk is zeroed so it is not counted
             // twice.
-            int num = attacker.MirrorProp.getPropValue(ExtraPropList.ExtraPropType.MagicAtk);
+            int magicAtk = attacker.MirrorProp.getPropValue(ExtraPropList.ExtraPropType.MagicAtk);
             battleExtraParms.MagicAtk = 0;
-            battleExtraParms.PhyAtk = num;
+            battleExtraParms.PhyAtk = magicAtk;
             battleExtraParms.DamageCoefficient = 1.5f;
             return 0;
         }

@@ -46,9 +46,9 @@ namespace SyteVio.CustomSkill
         {
             // MagicAtk is moved into PhyAtk and MagicAtk is cleared, so the hit counts as
             // physical.
-            int num = attacker.MirrorProp.getPropValue(ExtraPropList.ExtraPropType.MagicAtk);
+            int magicAtk = attacker.MirrorProp.getPropValue(ExtraPropList.ExtraPropType.MagicAtk);
             battleExtraParms.MagicAtk = 0;
-            battleExtraParms.PhyAtk = num;
+            battleExtraParms.PhyAtk = magicAtk;
             // A coefficient of 0 scales damage to zero.
             battleExtraParms.DamageCoefficient = 0f;
             return 0;

@@ -47,9 +47,9 @@ namespace SyteVio.CustomSkill
         {
             // Owner MagicAtk goes into PhyAtk with MagicAtk cleared, so a hit with 1000 MagicAtk
             // deals physical damage from 1000 x 1.5.
-            int num = attacker.MirrorProp.getPropValue(ExtraPropList.ExtraPropType.MagicAtk);
+            int magicAtk = attacker.MirrorProp.getPropValue(ExtraPropList.ExtraPropType.MagicAtk);
             battleExtraParms.MagicAtk = 0;
-            battleExtraParms.PhyAtk = num;
+            battleExtraParms.PhyAtk = magicAtk;
             battleExtraParms.DamageCoefficient = 1.5f;
             return 0;
         }
@@ -60,47 +60,47 @@ namespace SyteVio.CustomSkill
         /// </summary>
         protected override bool OnSummonUnit(ZaldaraVirtual owner, SummonUnit summon, ref UnitInfo summonInfo, GameSkill gs)
         {
-            int propValue = owner.MirrorProp.getPropValue(ExtraPropList.ExtraPropType.MAXHP);
-            int num2 = owner.MirrorProp.getPropValue(ExtraPropList.ExtraPropType.MAXMP);
-            int num3 = owner.MirrorProp.getPropValue(ExtraPropList.ExtraPropType.STR);
-            int num4 = owner.MirrorProp.getPropValue(ExtraPropList.ExtraPropType.STA);
-            int num5 = owner.MirrorProp.getPropValue(ExtraPropList.ExtraPropType.ARTS);
-            int num6 = owner.MirrorProp.getPropValue(ExtraPropList.ExtraPropType.POT);
-            int num7 = owner.MirrorProp.getPropValue(ExtraPropList.ExtraPropType.MDEF);
-            int num8 = owner.MirrorProp.getPropValue(ExtraPropList.ExtraPropType.PDEF);
-            int num9 = owner.MirrorProp.getPropValue(ExtraPropList.ExtraPropType.SPEED);
+            int maxHP = owner.MirrorProp.getPropValue(ExtraPropList.ExtraPropType.MAXHP);
+            int maxMP = owner.MirrorProp.getPropValue(ExtraPropList.ExtraPropType.MAXMP);
+            int str = owner.MirrorProp.getPropValue(ExtraPropList.ExtraPropType.STR);
+            int sta = owner.MirrorProp.getPropValue(ExtraPropList.ExtraPropType.STA);
+            int arts = owner.MirrorProp.getPropValue(ExtraPropList.ExtraPropType.ARTS);
+            int pot = owner.MirrorProp.getPropValue(ExtraPropList.ExtraPropType.POT);
+            int mdef = owner.MirrorProp.getPropValue(ExtraPropList.ExtraPropType.MDEF);
+            int pdef = owner.MirrorProp.getPropValue(ExtraPropList.ExtraPropType.PDEF);
+            int speed = owner.MirrorProp.getPropValue(ExtraPropList.ExtraPropType.SPEED);
             // The summon's properties must be ZaldaraUnitProperties. Any other type gives null,
             // and the next line throws.
             ZaldaraUnitProperties properties = summonInfo.Properties as ZaldaraUnitProperties;
-            ExtraPropList list = properties.ServerData.Prop.getPropList(ExtraPropList.ExtraPropType.MagicAtk);
+            ExtraPropList magicAtkList = properties.ServerData.Prop.getPropList(ExtraPropList.ExtraPropType.MagicAtk);
             // The summon's MagicAtk base comes from the owner's MAXHP, not from the owner's
             // attack.
-            list.BasicValue = propValue;
-            ExtraPropList list2 = properties.ServerData.Prop.getPropList(ExtraPropList.ExtraPropType.MP);
+            magicAtkList.BasicValue = maxHP;
+            ExtraPropList mpList = properties.ServerData.Prop.getPropList(ExtraPropList.ExtraPropType.MP);
             // The owner's MAXMP becomes the summon's current MP base.
-            list2.BasicValue = num2;
-            ExtraPropList list3 = properties.ServerData.Prop.getPropList(ExtraPropList.ExtraPropType.STR);
+            mpList.BasicValue = maxMP;
+            ExtraPropList strList = properties.ServerData.Prop.getPropList(ExtraPropList.ExtraPropType.STR);
             // STR is 20% with integer division, for example 157 * 20 / 100 = 31. The multiply
             // comes first, so a very large STR can overflow int.
-            list3.BasicValue = (num3 * 20) / 100;
-            ExtraPropList list4 = properties.ServerData.Prop.getPropList(ExtraPropList.ExtraPropType.Strength);
+            strList.BasicValue = (str * 20) / 100;
+            ExtraPropList strengthList = properties.ServerData.Prop.getPropList(ExtraPropList.ExtraPropType.Strength);
             // Strength gets the same 20% value as STR.
-            list4.BasicValue = (num3 * 20) / 100;
-            ExtraPropList list5 = properties.ServerData.Prop.getPropList(ExtraPropList.ExtraPropType.STA);
-            list5.BasicValue = num4;
-            ExtraPropList list6 = properties.ServerData.Prop.getPropList(ExtraPropList.ExtraPropType.ARTS);
-            list6.BasicValue = num5;
-            ExtraPropList list7 = properties.ServerData.Prop.getPropList(ExtraPropList.ExtraPropType.FIXEDLVL);
+            strengthList.BasicValue = (str * 20) / 100;
+            ExtraPropList staList = properties.ServerData.Prop.getPropList(ExtraPropList.ExtraPropType.STA);
+            staList.BasicValue = sta;
+            ExtraPropList artsList = properties.ServerData.Prop.getPropList(ExtraPropList.ExtraPropType.ARTS);
+            artsList.BasicValue = arts;
+            ExtraPropList levelList = properties.ServerData.Prop.getPropList(ExtraPropList.ExtraPropType.FIXEDLVL);
             // The summon's fixed level is the skill level, not the owner's level.
-            list7.BasicValue = gs.SkillLevel;
-            ExtraPropList list8 = properties.ServerData.Prop.getPropList(ExtraPropList.ExtraPropType.POT);
-            list8.BasicValue = num6;
-            ExtraPropList list9 = properties.ServerData.Prop.getPropList(ExtraPropList.ExtraPropType.MDEF);
-            list9.BasicValue = num7;
-            ExtraPropList list10 = properties.ServerData.Prop.getPropList(ExtraPropList.ExtraPropType.PDEF);
-            list10.BasicValue = num8;
-            ExtraPropList list11 = properties.ServerData.Prop.getPropList(ExtraPropList.ExtraPropType.SPEED);
-            list11.BasicValue = num9;
+            levelList.BasicValue = gs.SkillLevel;
+            ExtraPropList potList = properties.ServerData.Prop.getPropList(ExtraPropList.ExtraPropType.POT);
+            potList.BasicValue = pot;
+            ExtraPropList mdefList = properties.ServerData.Prop.getPropList(ExtraPropList.ExtraPropType.MDEF);
+            mdefList.BasicValue = mdef;
+            ExtraPropList pdefList = properties.ServerData.Prop.getPropList(ExtraPropList.ExtraPropType.PDEF);
+            pdefList.BasicValue = pdef;
+            ExtraPropList speedList = properties.ServerData.Prop.getPropList(ExtraPropList.ExtraPropType.SPEED);
+            speedList.BasicValue = speed;
             return true;
         }
 

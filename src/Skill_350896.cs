@@ -46,10 +46,10 @@ namespace SyteVio.CustomSkill
         protected override int OnHitProcess(ZaldaraVirtual attacker, ZaldaraVirtual hitter, AttackSource source, GameSkill gs, ref BattleExtraParams battleExtraParms)
         {
             // MagicAtk is read but routed to PhyAtk, so the hit is resolved as physical damage.
-            int num = attacker.MirrorProp.getPropValue(ExtraPropList.ExtraPropType.MagicAtk);
+            int magicAtk = attacker.MirrorProp.getPropValue(ExtraPropList.ExtraPropType.MagicAtk);
             // MagicAtk is zeroed so the value is not counted twice as both magic and physical.
             battleExtraParms.MagicAtk = 0;
-            battleExtraParms.PhyAtk = num;
+            battleExtraParms.PhyAtk = magicAtk;
             battleExtraParms.DamageCoefficient = 1.5f;
             return 0;
         }

@@ -45,8 +45,8 @@ namespace SyteVio.CustomSkill
         {
             // Unlike the sibling skills, PhyAtk is cleared here, so only magic damage applies, at
             // a 1.0 multiplier.
-            int num = attacker.MirrorProp.getPropValue(ExtraPropList.ExtraPropType.MagicAtk);
-            battleExtraParms.MagicAtk = num;
+            int magicAtk = attacker.MirrorProp.getPropValue(ExtraPropList.ExtraPropType.MagicAtk);
+            battleExtraParms.MagicAtk = magicAtk;
             battleExtraParms.PhyAtk = 0;
             battleExtraParms.DamageCoefficient = 1f;
             return 0;

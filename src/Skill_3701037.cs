@@ -44,9 +44,9 @@ namespace SyteVio.CustomSkill
         {
             // MagicAtk is moved into PhyAtk and MagicAtk is cleared, so the hit is resolved only
             // as physical.
-            int num = attacker.MirrorProp.getPropValue(ExtraPropList.ExtraPropType.MagicAtk);
+            int magicAtk = attacker.MirrorProp.getPropValue(ExtraPropList.ExtraPropType.MagicAtk);
             battleExtraParms.MagicAtk = 0;
-            battleExtraParms.PhyAtk = num;
+            battleExtraParms.PhyAtk = magicAtk;
             battleExtraParms.DamageCoefficient = 1f;
             return 0;
         }

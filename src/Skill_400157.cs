@@ -75,8 +75,8 @@ namespace SyteVio.CustomSkill
                         int i = hitter.mUnit.CurrentHP;
                         // Integer division rounds down, so 150 HP loses 1 and becomes 149, and
                         // below 100 HP nothing is lost.
-                        int num = i / 100;
-                        hitter.mUnit.CurrentHP = i - num;
+                        int loss = i / 100;
+                        hitter.mUnit.CurrentHP = i - loss;
             return 0;
         }
     }

@@ -298,8 +298,8 @@ namespace SyteVio.CustomSkill
             SpellTemplate fromSpell = source.FromSpell;
             if (fromSpell != null)
             {
-                int bbb = fromSpell.TemplateID;
-                if(bbb == 230702)
+                int spellID = fromSpell.TemplateID;
+                if(spellID == 230702)
                 {
                     if(gs!=null)
                     {
@@ -388,8 +388,8 @@ namespace SyteVio.CustomSkill
             SpellTemplate fromSpell = source.FromSpell;
             if (fromSpell != null)
             {
-                int bbb = fromSpell.TemplateID;
-                if (bbb == 230712)
+                int spellID = fromSpell.TemplateID;
+                if (spellID == 230712)
                 {
                     if (gs != null)
                     {
@@ -474,8 +474,8 @@ namespace SyteVio.CustomSkill
             SpellTemplate fromSpell = source.FromSpell;
             if (fromSpell != null)
             {
-                int bbb = fromSpell.TemplateID;
-                if (bbb == 230722)
+                int spellID = fromSpell.TemplateID;
+                if (spellID == 230722)
                 {
                     if (gs != null)
                     {
