@@ -529,12 +529,12 @@ namespace SyteVio.CustomSkill
         }
         protected override int OnHitProcess(ZaldaraVirtual attacker, ZaldaraVirtual hitter, AttackSource source, GameSkill gs, ref BattleExtraParams battleExtraParms)
         {
-            int phy = 1;
-            phy = attacker.MirrorProp.getPropValue(ExtraPropType.MagicATK);
+            int mag = 1;
+            mag = attacker.MirrorProp.getPropValue(ExtraPropType.MagicATK);
             // Magic attack is zeroed so the value read above counts only once, through the
             // physical stat.
             battleExtraParms.MagicAtk = 0;
-            battleExtraParms.PhyAtk = phy;
+            battleExtraParms.PhyAtk = mag;
             battleExtraParms.DamageCoefficient = 0.10f;
             return 0;
 
@@ -582,10 +582,10 @@ namespace SyteVio.CustomSkill
         }
         protected override int OnHitProcess(ZaldaraVirtual attacker, ZaldaraVirtual hitter, AttackSource source, GameSkill gs, ref BattleExtraParams battleExtraParms)
         {
-            int phy = 1;
-            phy = attacker.MirrorProp.getPropValue(ExtraPropType.MagicATK);
+            int mag = 1;
+            mag = attacker.MirrorProp.getPropValue(ExtraPropType.MagicATK);
             battleExtraParms.MagicAtk = 0;
-            battleExtraParms.PhyAtk = phy;
+            battleExtraParms.PhyAtk = mag;
             battleExtraParms.DamageCoefficient = 0.25f;
             return 0;
 
@@ -633,10 +633,10 @@ namespace SyteVio.CustomSkill
         }
         protected override int OnHitProcess(ZaldaraVirtual attacker, ZaldaraVirtual hitter, AttackSource source, GameSkill gs, ref BattleExtraParams battleExtraParms)
         {
-            int mag = 1;
-            mag = attacker.MirrorProp.getPropValue(ExtraPropType.PhysicalATK);
+            int phy = 1;
+            phy = attacker.MirrorProp.getPropValue(ExtraPropType.PhysicalATK);
             battleExtraParms.MagicAtk = 0;
-            battleExtraParms.PhyAtk = mag;
+            battleExtraParms.PhyAtk = phy;
             battleExtraParms.DamageCoefficient = 0.6f;
             // MP is granted on every hit, with no chance roll.
             attacker.mUnit.CurrentMP += 1;
@@ -704,8 +704,8 @@ namespace SyteVio.CustomSkill
         }
         protected override int OnHitProcess(ZaldaraVirtual attacker, ZaldaraVirtual hitter, AttackSource source, GameSkill gs, ref BattleExtraParams battleExtraParms)
         {
-            int mag = 1;
-            mag = attacker.MirrorProp.getPropValue(ExtraPropType.PhysicalATK);
+            int phy = 1;
+            phy = attacker.MirrorProp.getPropValue(ExtraPropType.PhysicalATK);
             // skill_24020 is indexed by SkillLevel - 1, like Coefficient.
             int bd = DllInit.CustomSkillInit.skill_24020[gs.SkillLevel - 1];
             // Only the coefficient is set here. MagicAtk and PhyAtk keep whatever values
