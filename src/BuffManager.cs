@@ -98,7 +98,6 @@ namespace SyteVio.CustomSkill
         {
             // The base handler runs before the custom end effects below.
             base.OnBuffEnd(hitter, state);
-            BuffTemplate bt = state.Data;
             
             if (state.ID == 62110)//击杀boss buff有一个死亡状态
             {

@@ -80,9 +80,7 @@ namespace SyteVio.CustomSkill
             ref BattleExtraParams battleExtraParms // 战人参数
             )
         {
-            // The value read here does not feed into battleExtraParms, so hits use the default
-            // parameters.
-            int Mwatk = attacker.MirrorProp.getPropValue(ExtraPropList.ExtraPropType.内功攻击);
+            // Hits use the default parameters.
             return 0;
         }
 

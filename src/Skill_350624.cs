@@ -71,7 +71,6 @@ namespace SyteVio.CustomSkill
 
 
             int magicAttack = attacker.MirrorProp.getPropValue(ExtraPropType.MagicAttack);
-            int atk = attacker.MirrorProp.getPropValue(ExtraPropType.Attack);
             int hitterDef = hitter.MirrorProp.getPropValue(ExtraPropType.MagicDefense);
             int dis = magicAttack - hitterDef;
             // The gap is floored at 0, so a target whose magic defense is at or above the

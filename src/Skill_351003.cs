@@ -70,7 +70,6 @@ namespace SyteVio.CustomSkill
         {
 
 
-            int magicAttack = attacker.MirrorProp.getPropValue(ExtraPropType.MagicAttack);
             int atk = 5000;
             // AddHP with a negative amount subtracts 5000, a figure not taken from any stat read
             // here. The attacker's unit is passed as the second argument.

@@ -77,7 +77,6 @@ namespace SyteVio.CustomSkill
         {
             //获取攻击者物理攻击力
             int atk = attacker.MirrorProp.getPropValue(ExtraPropType.PhyAtk);
-            int nuqi = attacker.MirrorProp.getPropValue(ExtraPropType.RageValue);
             int dimf = hitter.MirrorProp.getPropValue(ExtraPropType.OppositeMagicAtkAbsoRate);
             int heal = atk - dimf;
             // Clamped at 0 so a high target stat never reduces the flat part of the heal.

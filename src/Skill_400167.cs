@@ -80,7 +80,6 @@ namespace SyteVio.CustomSkill
    
               int PhyAtk = 1;
                         PhyAtk = attacker.MirrorProp.getPropValue(ExtraPropType.PhysicsAttack);
-                        int i=PhyAtk*50;
                         battleExtraParms.MagicAtk = 0;
                         battleExtraParms.PhyAtk = PhyAtk;
                         // The level is 1-based, so level 1 gives 0.50 * 1.6 = 0.8 and level 30
