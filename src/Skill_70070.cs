@@ -4,7 +4,6 @@ using CommonAI.Zone;
 using CommonAI.Zone.Formula;
 using ZaldaraCommon.Plugins.ZaldaraSkillTemplate;
 using ZaldaraCommon.Plugins.Instance;
-using ZaldaraCommon.Plugins;
 using static ZaldaraCommon.Plugins.ExtraPropList;
 
 namespace SyteVio.CustomSkill
