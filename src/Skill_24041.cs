@@ -102,10 +102,10 @@ namespace SyteVio.CustomSkill
             {
                 int ap1 = attacker.MirrorProp.getPropValue(ExtraPropList.ExtraPropType.FinalActiveProb);
                 int hpt1 = hitter.MirrorProp.getPropValue(ExtraPropList.ExtraPropType.FinalDefenses);
-                int Skill_Level = 1500;
+                int dizzy_time = 1500;
                 // The same clone is reused, so this lifetime replaces the one from the previous
                 // hit.
-                buf.LifeTimeMS = DllInit.CustomSkillInit.Dizzyupdate(ap1, hpt1, Skill_Level);
+                buf.LifeTimeMS = DllInit.CustomSkillInit.Dizzyupdate(ap1, hpt1, dizzy_time);
 
                 attacker.RegistSendBuff(buf);
             }

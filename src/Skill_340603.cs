@@ -91,13 +91,13 @@ namespace SyteVio.CustomSkill
             {
                 // Stun length compares attacker property 52 against target property 53 around a
                 // 5000 ms base.
-                int sd1 = attacker.MirrorProp.getPropValue((ZaldaraCommon.Plugins.ExtraPropList.ExtraPropType)52);
-                int sd2 =hitter.MirrorProp.getPropValue((ZaldaraCommon.Plugins.ExtraPropList.ExtraPropType)53);
-                int sd3 = 5000;
+                int ctrlPower = attacker.MirrorProp.getPropValue((ZaldaraCommon.Plugins.ExtraPropList.ExtraPropType)52);
+                int ctrlRes =hitter.MirrorProp.getPropValue((ZaldaraCommon.Plugins.ExtraPropList.ExtraPropType)53);
+                int dizzy_time = 5000;
 
                     // This is rewritten on every hit because the clone is shared. For example,
                     // 1500 against 500 gives a factor of 1.1, which is 5500 ms.
-                    buf.LifeTimeMS = DllInit.CustomSkillInit.Dizzyupdate(sd1,sd2, sd3);
+                    buf.LifeTimeMS = DllInit.CustomSkillInit.Dizzyupdate(ctrlPower,ctrlRes, dizzy_time);
                    attacker.RegistSendBuff(buf);
 
             }
