@@ -104,8 +104,8 @@ namespace SyteVio.CustomSkill
             }
             // The mark must be checked before the remove below, otherwise the buff would never
             // apply.
-            var lt = hitter.mUnit.GetBuffByID(10005);
-            if (lt != null)
+            var buffState = hitter.mUnit.GetBuffByID(10005);
+            if (buffState != null)
             {
                 hitter.mUnit.addBuff(buf, attacker.mUnit, false);
 

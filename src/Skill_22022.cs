@@ -87,8 +87,8 @@ namespace SyteVio.CustomSkill
 
 
             // The check comes before the removal so that the MP gain can see the mark.
-            var lt = hitter.mUnit.GetBuffByID(10005);
-            if (lt != null)
+            var buffState = hitter.mUnit.GetBuffByID(10005);
+            if (buffState != null)
             {
                 // This is added with no cap here, so it is up to the CurrentMP setter whether MP
                 // is clamped.

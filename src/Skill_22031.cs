@@ -89,8 +89,8 @@ namespace SyteVio.CustomSkill
             battleExtraParms.KillRecoverHP = (int)(0.06f * Mhp);
 
             //判断狂怒是否存活
-            var lt = attacker.mUnit.GetBuffByID(51004);
-            if (lt != null)
+            var lifeshareState = attacker.mUnit.GetBuffByID(51004);
+            if (lifeshareState != null)
             {
                 //加双倍吸血
                 int Mhps = attacker.mUnit.CurrentHP;
@@ -99,8 +99,8 @@ namespace SyteVio.CustomSkill
                 battleExtraParms.KillRecoverHP = (int)(0.12f * Mhps);
             }
 
-            var lt2 = hitter.mUnit.GetBuffByID(52012);
-            if (lt2 != null)
+            var agreementState = hitter.mUnit.GetBuffByID(52012);
+            if (agreementState != null)
             {
                 // HP is set straight to zero, and the attacker then gains buff 81006.
                 hitter.mUnit.CurrentHP = 0;
