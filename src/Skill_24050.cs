@@ -130,10 +130,10 @@ namespace SyteVio.CustomSkill
            var Skill_Level = summonProp.ServerData.Prop.getPropList(ExtraPropList.ExtraPropType.SkillLevel);
            // Stores this skill's level on the summon.
            Skill_Level.BasicValue=gs.SkillLevel;
-            var pie = summonProp.ServerData.Prop.getPropList(ExtraPropList.ExtraPropType.MagicDefense);
-            pie.BasicValue=mip;
-            var pip1 = summonProp.ServerData.Prop.getPropList(ExtraPropList.ExtraPropType.PhysicalDefense);
-            pip1.BasicValue=pip;
+            var mipex = summonProp.ServerData.Prop.getPropList(ExtraPropList.ExtraPropType.MagicDefense);
+            mipex.BasicValue=mip;
+            var pipex = summonProp.ServerData.Prop.getPropList(ExtraPropList.ExtraPropType.PhysicalDefense);
+            pipex.BasicValue=pip;
             var accex = summonProp.ServerData.Prop.getPropList(ExtraPropList.ExtraPropType.Accuracy);
             accex.BasicValue=acc;
             var dodgeex = summonProp.ServerData.Prop.getPropList(ExtraPropList.ExtraPropType.Dodge);
